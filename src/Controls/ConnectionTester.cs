@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 using SelneNor.Common;
 using SelneNor.Utilities.Transfer;
+using SelneNor.Data.TransferAutomation;
 using SelneNor.Data.TransferAutomation.Entities;
 using SelneNor.Data.TransferAutomation.Rules;
 
@@ -208,7 +209,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             this.radTextBoxLocation.Text = _LocationInfo.Path;
 
             // The fingerprint row is shown only for SFTP.
-            if (_LocationInfo.LocationType == LocationType.SecureFileTransferProtocol)
+            if (_LocationInfo.LocationType == LocationType.SFTP)
             {
                 this.radLabelFingerprint.Visible = true;
 
@@ -240,7 +241,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
                 UpdateUserName(account.Username);
 
-                if (_LocationInfo.LocationType == LocationType.FileTransferProtocol)
+                if (_LocationInfo.LocationType == LocationType.FTP)
                 {
                     _TransferObject = new FtpConnection(_LocationInfo.HostName,
                                                         account.Username,
@@ -251,7 +252,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
                                                         null,
                                                         _CancelToken);
                 }
-                else if (_LocationInfo.LocationType == LocationType.SecureFileTransferProtocol)
+                else if (_LocationInfo.LocationType == LocationType.SFTP)
                 {
                     _TransferObject = new SftpConnection(_LocationInfo.HostName,
                                                          account.Username,
@@ -384,7 +385,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             radLabelInfo.Text = "Testing deleting from location";
 
-            if (_LocationInfo.LocationType == LocationType.FileTransferProtocol)
+            if (_LocationInfo.LocationType == LocationType.FTP)
             {
                 await Task.Factory.StartNew(() => DeleteTestFile_FtpImpl(), _CancelToken);
             }

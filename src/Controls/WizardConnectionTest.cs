@@ -64,7 +64,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
             this.radPanelNotification.Visible = false;
 
-            if (sourceInfo.LocationType == SelneNor.Data.TransferAutomation.LocationType.Filesystem)
+            if (sourceInfo.LocationType == SelneNor.Data.TransferAutomation.LocationType.Win)
             {
                 // The folder panel and the tester fill the same group box. Whichever was brought
                 // to front is the one the user sees.
@@ -92,7 +92,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 this.connectionTesterSource.StartTest();
             }
 
-            if (destinationInfo.LocationType == SelneNor.Data.TransferAutomation.LocationType.Filesystem)
+            if (destinationInfo.LocationType == SelneNor.Data.TransferAutomation.LocationType.Win)
             {
                 this.radPanelDestination.BringToFront();
                 this.radTextBoxDestination.Text = destinationInfo.Path;
@@ -130,7 +130,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             bool srcSuccess = false;
             bool destSuccess = false;
 
-            if (_SourceType == SelneNor.Data.TransferAutomation.LocationType.Filesystem)
+            if (_SourceType == SelneNor.Data.TransferAutomation.LocationType.Win)
             {
                 // Folder results are kept only as which image the warning label shows. This
                 // compares references, so the label must be given the same cached _OkImage
@@ -142,7 +142,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 srcSuccess = (connectionTesterSource.IsRunning() == false && connectionTesterSource.IsConnectionSuccessful());
             }
 
-            if (_DestinationType == SelneNor.Data.TransferAutomation.LocationType.Filesystem)
+            if (_DestinationType == SelneNor.Data.TransferAutomation.LocationType.Win)
             {
                 destSuccess = (this.radLabelDestinationWarning.Image == _OkImage);
             }
@@ -179,8 +179,8 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
             // Uses the same image-reference test as ValidateData. Either side of the condition
             // only counts when that side is a folder.
-            if ((_SourceType == SelneNor.Data.TransferAutomation.LocationType.Filesystem && this.radLabelSourceWarning.Image != _OkImage)
-                || (_DestinationType == SelneNor.Data.TransferAutomation.LocationType.Filesystem && this.radLabelDestinationWarning.Image != _OkImage))
+            if ((_SourceType == SelneNor.Data.TransferAutomation.LocationType.Win && this.radLabelSourceWarning.Image != _OkImage)
+                || (_DestinationType == SelneNor.Data.TransferAutomation.LocationType.Win && this.radLabelDestinationWarning.Image != _OkImage))
             {
                 //One of the folder paths couldn't be found...
                 this.radLabelNotification.Image = _ErrorImage;

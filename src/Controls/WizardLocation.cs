@@ -135,7 +135,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             // updates state.
             if (args.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
             {
-                LocationInfo.LocationType = LocationType.Ftp;
+                LocationInfo.LocationType = LocationType.FTP;
 
                 // The port is swapped only when it still holds the other protocol's default. For
                 // example, 22 becomes 21, but a custom 2121 is kept.
@@ -146,7 +146,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
                 wizardDescriptionMain.DisplayText(_Ftp);
 
-                // Ensure host name entry is displayed since we're not Windows
+                // Ensure host name entry is displayed since we're not Win
                 ToggleHostNameVisibility();
             }
         }
@@ -158,7 +158,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (args.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
             {
-                LocationInfo.LocationType = LocationType.Sftp;
+                LocationInfo.LocationType = LocationType.SFTP;
 
                 // Mirrors the Ftp handler: 21 becomes 22, and any other port is left alone.
                 if (radSpinEditorPort.Value == 21)
@@ -168,23 +168,23 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
                 wizardDescriptionMain.DisplayText(_Sftp);
 
-                // Ensure host name entry is displayed since we're not Windows
+                // Ensure host name entry is displayed since we're not Win
                 ToggleHostNameVisibility();
             }
         }
 
         /// <summary>
-        /// Windows button state change.
+        /// Win button state change.
         /// </summary>
         private void radRadioButtonWin_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
             if (args.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
             {
-                LocationInfo.LocationType = LocationType.Windows;
+                LocationInfo.LocationType = LocationType.Win;
 
                 wizardDescriptionMain.DisplayText(_Win);
 
-                // Ensure host name entry is hidden since we're Windows
+                // Ensure host name entry is hidden since we're Win
                 ToggleHostNameVisibility();
             }
         }
@@ -247,7 +247,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 radLabelPort.Visible = false;
                 radSpinEditorPort.Visible = false;
 
-                // The host warning only applies to Ftp/Sftp, so it is hidden when Windows is
+                // The host warning only applies to Ftp/Sftp, so it is hidden when Win is
                 // chosen.
                 radLabelHostWarning.Visible = false;
 
@@ -261,16 +261,16 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 radLabelPort.Visible = true;
                 radSpinEditorPort.Visible = true;
 
-                // The location warning is raised only by Windows validation, so it is hidden when
-                // switching away from Windows.
+                // The location warning is raised only by Win validation, so it is hidden when
+                // switching away from Win.
                 radLabelLocationWarning.Visible = false;
 
                 radTextBoxHostName.Focus();
             }
 
             // Reads LocationInfo.LocationType rather than the radio state. Each toggle handler
-            // sets it before calling here. The browse button shows only for Windows.
-            if (LocationInfo.LocationType == LocationType.Windows)
+            // sets it before calling here. The browse button shows only for Win.
+            if (LocationInfo.LocationType == LocationType.Win)
             {
                 _ButtonElementSourceBrowse.Visibility = ElementVisibility.Visible;
             }
@@ -285,7 +285,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         /// </summary>
         private void radSpinEditorPort_Enter(object sender, EventArgs e)
         {
-            // There is no Windows branch because the port editor is hidden for Windows.
+            // There is no Win branch because the port editor is hidden for Windows.
             if (radRadioButtonFtp.CheckState == CheckState.Checked)
             {
                 wizardDescriptionMain.DisplayText(_PortFtp);
@@ -297,7 +297,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         }
 
         /// <summary>
-        /// Windows file system browse.
+        /// Win file system browse.
         /// </summary>
         private void radTextBoxLocation_ButtonClick(object sender, EventArgs e)
         {
@@ -410,15 +410,15 @@ namespace SelneNor.Win.TransferAutomation.Controls
             // Location type
             if (radRadioButtonFtp.CheckState == CheckState.Checked)
             {
-                LocationInfo.LocationType = LocationType.Ftp;
+                LocationInfo.LocationType = LocationType.FTP;
             }
             else if (radRadioButtonSftp.CheckState == CheckState.Checked)
             {
-                LocationInfo.LocationType = LocationType.Sftp;
+                LocationInfo.LocationType = LocationType.SFTP;
             }
             else if (radRadioButtonWin.CheckState == CheckState.Checked)
             {
-                LocationInfo.LocationType = LocationType.Windows;
+                LocationInfo.LocationType = LocationType.Win;
             }
 
             // Host name, port, path

@@ -75,7 +75,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
       UserAccount = new TransferAccount();
 
       radLabelPasswordMatch.Text = "";
-      // Password is the default method. Key is offered only for foreign locations.
+      // Password is the default method. Key is offered only for SFTP locations.
       radRadioButtonPassword.CheckState = CheckState.Checked;
     }
     #endregion
@@ -127,9 +127,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
         }
       }
 
-      // Only foreign locations allow key authentication. Every other type is forced back to
+      // Only SFTP locations allow key authentication. Every other type is forced back to
       // password.
-      if (location == LocationType.Foreign)
+      if (location == LocationType.SFTP)
       {
         radRadioButtonKey.Enabled = true;
         radRadioButtonKey.Visible = true;

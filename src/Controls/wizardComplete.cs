@@ -98,7 +98,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             {
                 // Only the else branch calls BuildJobSummary directly, so on this branch the
                 // summary depends on the text-change handler running for this assignment. Two
-                // local locations give "Local to Local".
+                // local locations give "Win to Win".
                 radTextBoxJob.Text = _SourceInfo.LocationType + " to " + _DestinationInfo.LocationType;
             }
             //  else build wizard summary text
@@ -143,7 +143,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             StringBuilder txt = new StringBuilder("");
 
             //  local summary
-            if (info.LocationType == LocationType.Local)
+            if (info.LocationType == LocationType.Win)
                 txt.Append(info.LocationType + " file location " + info.Path);
             //  ftp summary
             else
@@ -242,7 +242,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             //  perform account save operations
             bool srcSaved = false;
             //  save source account if local has no accounts
-            if (tfJob.SourceInfo.LocationType != LocationType.Local)
+            if (tfJob.SourceInfo.LocationType != LocationType.Win)
             {
                 // A UniqueId of 0 marks an account not yet stored. The id read just after Save is
                 // what the job keeps.
@@ -257,7 +257,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
             // The source account is handled first, because the destination check below depends on
             // srcSaved and the source id.
-            if (tfJob.DestinationInfo.LocationType != LocationType.Local)
+            if (tfJob.DestinationInfo.LocationType != LocationType.Win)
             {
                 if (_DestinationAccount.UniqueId == 0)
                 {

@@ -53,7 +53,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             {
                 InitializeComponent();
                 radWizardMain.HelpButton.Visibility = ElementVisibility.Collapsed;
-                wizardConnectionTestMain.UpdateInfoSize(bottomPaddingValue: 40);
+                wizardConnectionTestMain.UpdateInfoSize(0, 40);
                 TransferJob = null;
                 _JobSaved = false;
                 // Set here rather than in the designer, which assigns false to this control.
@@ -77,10 +77,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
             {
                 wizardLocationSource.ClearFingerprint();
 
-                // Material sources have no user page, so the default step is cancelled and the
+                // Win sources have no user page, so the default step is cancelled and the
                 // wizard jumps straight to the destination. Cancel is set before validation so a
                 // failed check leaves the user on this page.
-                if (wizardLocationSource.LocationInfo.LocationType == LocationType.Material)
+                if (wizardLocationSource.LocationInfo.LocationType == LocationType.Win)
                 {
                     e.Cancel = true;
                     if (wizardLocationSource.ValidateData())
@@ -103,7 +103,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             {
                 wizardLocationDestination.ClearFingerprint();
 
-                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Material)
+                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Win)
                 {
                     if (wizardLocationDestination.ValidateData() == false)
                     {
@@ -111,11 +111,11 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         return;
                     }
 
-                    // The default step is replaced by a manual jump. When both ends are Material,
+                    // The default step is replaced by a manual jump. When both ends are Win,
                     // no user account exists to test, so the connection test is skipped and the
                     // summary is shown.
                     e.Cancel = true;
-                    if (wizardLocationSource.LocationInfo.LocationType == LocationType.Material)
+                    if (wizardLocationSource.LocationInfo.LocationType == LocationType.Win)
                     {
                         LoadCompletionScreen();
                         radWizardMain.SelectedPage = pageCompletion;
@@ -170,9 +170,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         private void radWizardMain_Previous(object sender, WizardCancelEventArgs e)
         {
-            // Mirrors the forward skip: going back from the destination to a Material source
+            // Mirrors the forward skip: going back from the destination to a Win source
             // bypasses the source user page.
-            if (radWizardMain.SelectedPage == pageDestinationHost && wizardLocationSource.LocationInfo.LocationType == LocationType.Material)
+            if (radWizardMain.SelectedPage == pageDestinationHost && wizardLocationSource.LocationInfo.LocationType == LocationType.Win)
             {
                 e.Cancel = true;
                 radWizardMain.SelectedPage = pageSourceHost;
@@ -183,9 +183,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 // next.
                 wizardConnectionTestMain.CancelTest();
 
-                // Mirrors the forward skip from a Material destination host to the connection
+                // Mirrors the forward skip from a Win destination host to the connection
                 // test.
-                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Material)
+                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Win)
                 {
                     e.Cancel = true;
                     radWizardMain.SelectedPage = pageDestinationHost;
@@ -194,10 +194,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
             else if (radWizardMain.SelectedPage == pageCompletion)
             {
                 // Back from the summary never returns to the connection test. It goes to the last
-                // page that took input: the destination host for Material, otherwise the
+                // page that took input: the destination host for Win, otherwise the
                 // destination user.
                 e.Cancel = true;
-                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Material)
+                if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Win)
                 {
                     radWizardMain.SelectedPage = pageDestinationHost;
                 }
@@ -223,14 +223,14 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         /// <summary>
         /// Writes the chosen user ids into the LocationInfo objects held by the location controls.
-        /// It must run before the test or the summary reads them. Material locations get UserId 0
+        /// It must run before the test or the summary reads them. Win locations get UserId 0
         /// because they have no user step.
         /// </summary>
         private void BuildObjects()
         {
             LocationInfo locationInfoSource = wizardLocationSource.LocationInfo;
 
-            if (wizardLocationSource.LocationInfo.LocationType == LocationType.Material)
+            if (wizardLocationSource.LocationInfo.LocationType == LocationType.Win)
             {
                 locationInfoSource.UserId = 0;
             }
@@ -241,7 +241,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
             LocationInfo locationInfoDestination = wizardLocationDestination.LocationInfo;
 
-            if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Material)
+            if (wizardLocationDestination.LocationInfo.LocationType == LocationType.Win)
             {
                 locationInfoDestination.UserId = 0;
             }

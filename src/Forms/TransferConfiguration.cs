@@ -104,6 +104,26 @@ namespace SelneNor.Win.TransferAutomation.Forms
                                              rules.GetDefaultSetting(TransferConfigurationKey.ExpectRunForever).KeyDescription);
             applicationConfiguration1.AddKey(TransferConfigurationKey.RowsToCheckPerThread.ToString(), rules.GetDefaultValue(TransferConfigurationKey.RowsToCheckPerThread),
                                              rules.GetDefaultSetting(TransferConfigurationKey.RowsToCheckPerThread).KeyDescription);
+            // The keys the jobs screen and the transfer run read: the two exclusion lists and the
+            // staging folder are text; the transfer limits are whole numbers.
+            applicationConfiguration1.AddKey(TransferConfigurationKey.GlobalFolderExclusions.ToString(), rules.GetDefaultValue(TransferConfigurationKey.GlobalFolderExclusions),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.GlobalFolderExclusions).KeyDescription);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.ExcludedFiles.ToString(), rules.GetDefaultValue(TransferConfigurationKey.ExcludedFiles),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.ExcludedFiles).KeyDescription);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.MaxTransfer.ToString(), rules.GetDefaultValue(TransferConfigurationKey.MaxTransfer),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.MaxTransfer).KeyDescription, ConfigType.PositiveInteger, 1, 10);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.MaxZips.ToString(), rules.GetDefaultValue(TransferConfigurationKey.MaxZips),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.MaxZips).KeyDescription, ConfigType.PositiveInteger, 1, 10);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.ConnectionRetries.ToString(), rules.GetDefaultValue(TransferConfigurationKey.ConnectionRetries),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.ConnectionRetries).KeyDescription, ConfigType.PositiveInteger, 0, 10);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.ConnectionRetriesWait.ToString(), rules.GetDefaultValue(TransferConfigurationKey.ConnectionRetriesWait),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.ConnectionRetriesWait).KeyDescription, ConfigType.PositiveInteger, 0, 300000);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.FileRetries.ToString(), rules.GetDefaultValue(TransferConfigurationKey.FileRetries),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.FileRetries).KeyDescription, ConfigType.PositiveInteger, 0, 10);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.FileRetriesWait.ToString(), rules.GetDefaultValue(TransferConfigurationKey.FileRetriesWait),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.FileRetriesWait).KeyDescription, ConfigType.PositiveInteger, 0, 300000);
+            applicationConfiguration1.AddKey(TransferConfigurationKey.StagingFolder.ToString(), rules.GetDefaultValue(TransferConfigurationKey.StagingFolder),
+                                             rules.GetDefaultSetting(TransferConfigurationKey.StagingFolder).KeyDescription);
             
             // Keys must all be registered before LoadConfig, which runs after every AddKey call.
             applicationConfiguration1.LoadConfig(Program.ProductId());

@@ -21,9 +21,9 @@ using SelneNor.Data.TransferAutomation;
 using SelneNor.Data.TransferAutomation.Entities;
 using SelneNor.Data.TransferAutomation.Rules;
 using SelneNor.Data.Validation;
-using SelneNor.Utilities.Transfer;
 using SelneNor.Win.UI;
 using SelneNor.Win.UI.Templates;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace SelneNor.Win.TransferAutomation.Forms
@@ -690,7 +690,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             {
                 if (IsLoading || !RowSelected(radGridViewZipNaming)) return;
 
-                Guid unid = new Guid(radGridViewZipNaming.CurrentRow.Cells["id"].Value.ToString());
+                Guid unid = new Guid(radGridViewZipNaming.CurrentRow.Cells["Id"].Value.ToString());
 
                 // The grid row is removed only if the part was found and removed, which keeps grid
                 // and job in step.
@@ -2375,7 +2375,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
         private void ToggleHostField(LocationOrigin location)
         {
             // Host, port and test button apply to remote locations. The fingerprint row appears
-            // only for Sftp.
+            // only for SFTP.
             bool visible;
 
             switch (location)
@@ -2388,7 +2388,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     radSpinEditorSourcePort.Visible = visible;
                     radButtonSourceTest.Visible = visible;
 
-                    if (Converter.GetEnum<LocationType>(radDropDownListSourceType.Text, false) == LocationType.Sftp)
+                    if (Converter.GetEnum<LocationType>(radDropDownListSourceType.Text, false) == LocationType.SFTP)
                     {
                         radLabelSourceFingerprint.Visible = true;
                         radLabelSourceFingerprintValue.Visible = true;
@@ -2407,7 +2407,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     this.radSpinEditorDestPort.Visible = visible;
                     this.radButtonDestTest.Visible = visible;
 
-                    if (Converter.GetEnum<LocationType>(radDropDownListDestType.Text, false) == LocationType.Sftp)
+                    if (Converter.GetEnum<LocationType>(radDropDownListDestType.Text, false) == LocationType.SFTP)
                     {
                         radLabelDestFingerprint.Visible = true;
                         radLabelDestFingerprintValue.Visible = true;
@@ -2456,14 +2456,14 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 {
                     _CurrentJob.SourceInfo.LocationType = Converter.GetEnum<LocationType>(radDropDownListSourceType.Text, false);
 
-                    // Switches to the usual port when the type changes: 21 becomes 22 for Sftp and
-                    // 22 becomes 21 for Ftp. Any other port is left alone.
-                    if (_CurrentJob.SourceInfo.LocationType == LocationType.Sftp && radSpinEditorSourcePort.Value == 21)
+                    // Switches to the usual port when the type changes: 21 becomes 22 for SFTP and
+                    // 22 becomes 21 for FTP. Any other port is left alone.
+                    if (_CurrentJob.SourceInfo.LocationType == LocationType.SFTP && radSpinEditorSourcePort.Value == 21)
                     {
                         radSpinEditorSourcePort.Value = 22;
                     }
 
-                    if (_CurrentJob.SourceInfo.LocationType == LocationType.Ftp && radSpinEditorSourcePort.Value == 22)
+                    if (_CurrentJob.SourceInfo.LocationType == LocationType.FTP && radSpinEditorSourcePort.Value == 22)
                     {
                         radSpinEditorSourcePort.Value = 21;
                     }
@@ -2528,12 +2528,12 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     _CurrentJob.DestinationInfo.LocationType = Converter.GetEnum<LocationType>(radDropDownListDestType.Text, false);
 
                     // Same 21/22 port swap as the source.
-                    if (_CurrentJob.DestinationInfo.LocationType == LocationType.Sftp && radSpinEditorDestPort.Value == 21)
+                    if (_CurrentJob.DestinationInfo.LocationType == LocationType.SFTP && radSpinEditorDestPort.Value == 21)
                     {
                         radSpinEditorDestPort.Value = 22;
                     }
 
-                    if (_CurrentJob.DestinationInfo.LocationType == LocationType.Ftp && radSpinEditorDestPort.Value == 22)
+                    if (_CurrentJob.DestinationInfo.LocationType == LocationType.FTP && radSpinEditorDestPort.Value == 22)
                     {
                         radSpinEditorDestPort.Value = 21;
                     }

@@ -260,7 +260,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         radLabelSourceTypeValue.Text = _Job.SourceInfo.LocationType.ToString();
                         // User, host, port and status are shown only for remote sides with a
                         // positive UserId. Otherwise those fields are hidden and cleared.
-                        if (_Job.SourceInfo.UserId > 0 && _Job.SourceInfo.LocationType != LocationType.Local)
+                        if (_Job.SourceInfo.UserId > 0 && _Job.SourceInfo.LocationType != LocationType.Win)
                         {
                             SetUserData(radLabelSourceUserValue, dataSet.Tables[0], _Job.SourceInfo.UserId);
 
@@ -293,7 +293,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
                         //Destination
                         radLabelDestTypeValue.Text = _Job.DestinationInfo.LocationType.ToString();
-                        if (_Job.DestinationInfo.UserId > 0 && _Job.DestinationInfo.LocationType != LocationType.Local)
+                        if (_Job.DestinationInfo.UserId > 0 && _Job.DestinationInfo.LocationType != LocationType.Win)
                         {
                             SetUserData(radLabelDestUserValue, dataSet.Tables[0], _Job.DestinationInfo.UserId);
 
@@ -328,7 +328,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         radGridViewStatus.Columns["PostAction"].IsVisible = _Job.RulesInfo.JobCompletionAction != JobCompletionAction.None;
 
                         // ready the grids
-                        if (_Job.SourceInfo.LocationType == LocationType.Local && _Job.CompressionInfo.Enabled)
+                        if (_Job.SourceInfo.LocationType == LocationType.Win && _Job.CompressionInfo.Enabled)
                         {
                             if (!(pageTransfer).Controls.Contains(radGroupBoxStatus))
                             {
@@ -638,7 +638,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     TransferJobRules jobRules = new TransferJobRules();
                     TransferAccountRules accountRules = new TransferAccountRules();
                     jobRules.Format(_Job);
-                    if (_Job.SourceInfo.LocationType == LocationType.Local && _Job.CompressionInfo.Enabled)
+                    if (_Job.SourceInfo.LocationType == LocationType.Win && _Job.CompressionInfo.Enabled)
                     {
                         compParams = new CompressionParams();
                         compParams.CompressionType = Converter.GetEnum<Utilities.Transfer.CompressionType>(_Job.CompressionInfo.CompressionType.ToString(), true);
@@ -1057,9 +1057,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     _Transfer.CloseConnections(); //close the connection
                     _Transfer.Dispose();
 
-                    // Local sides have no status indicator. A remote side keeps an error state
+                    // Win sides have no status indicator. A remote side keeps an error state
                     // when an error message was stored, so the hand cursor still opens it.
-                    if (_Job.SourceInfo.LocationType != LocationType.Local)
+                    if (_Job.SourceInfo.LocationType != LocationType.Win)
                     {
                         if (_LastSourceConnectionMessage == "")
                         {
@@ -1074,7 +1074,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                             pictureBoxSourceStatus.Cursor = Cursors.Hand;
                         }
                     }
-                    if (_Job.DestinationInfo.LocationType != LocationType.Local)
+                    if (_Job.DestinationInfo.LocationType != LocationType.Win)
                     {
                         if (_LastDestConnectionMessage == "")
                         {
@@ -1105,7 +1105,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         DisplayNotificationMessage(NotificationIcon.Warning, null, "Error", UIHelper.FormatErrorMessage(info.Exception));
                     }
 
-                    if (_Job.SourceInfo.LocationType != LocationType.Local)
+                    if (_Job.SourceInfo.LocationType != LocationType.Win)
                     {
                         if (_LastSourceConnectionMessage == "")
                         {
@@ -1120,7 +1120,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                             pictureBoxSourceStatus.Cursor = Cursors.Hand;
                         }
                     }
-                    if (_Job.DestinationInfo.LocationType != LocationType.Local)
+                    if (_Job.DestinationInfo.LocationType != LocationType.Win)
                     {
                         if (_LastDestConnectionMessage == "")
                         {

@@ -1,0 +1,10 @@
+namespace SelneNor.Common.Logging {
+	public enum LogLevel {
+		Trace,
+		Debug,
+		Verbose,
+		Information,
+		Warning,
+		Error
+	}
+}

@@ -1,0 +1,8 @@
+namespace SelneNor.Common {
+	/// <summary>
+	/// Reserved connection names.
+	/// </summary>
+	public enum RestrictedNames {
+		SelneNor
+	}
+}

@@ -1,0 +1,8 @@
+namespace SelneNor.Data.Entities {
+	/// <summary>
+	/// The kind of value a configuration key holds.
+	/// </summary>
+	public enum ConfigType {
+		PositiveInteger
+	}
+}
