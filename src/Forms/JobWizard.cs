@@ -269,9 +269,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 if (successful)
                 {
                     TransferJob = wizardCompleteMain.TransferJob;
-                    DialogResult = DialogResult.Yes;
-                    // Set before Close so FormClosing skips the discard prompt.
+                    // Set before DialogResult and Close so FormClosing skips the discard prompt.
                     _JobSaved = true;
+                    DialogResult = DialogResult.Yes;
                     Close();
                 }
             }

@@ -27,13 +27,6 @@ namespace Telerik.WinControls.UI {
 		public RadItemOwnerCollection Items {
 			get { return items; }
 		}
-
-		/// <summary>The WinForms strip that shows the menu.</summary>
-		public MenuStrip MenuStrip {
-			get { return strip; }
-		}
-
-		public bool AllowMerge { get; set; }
 	}
 
 	/// <summary>Base of the command bar items (buttons, separators).</summary>
@@ -63,11 +56,6 @@ namespace Telerik.WinControls.UI {
 		public bool DrawText {
 			get { return drawText; }
 			set { drawText = value; UpdateDisplayStyle(); }
-		}
-
-		public bool DrawImage {
-			get { return drawImage; }
-			set { drawImage = value; UpdateDisplayStyle(); }
 		}
 
 		protected override void OnPropertyChanged(string propertyName) {
@@ -278,17 +266,6 @@ namespace Telerik.WinControls.UI {
 
 		public CommandBarRowElementCollection Rows {
 			get { return rows; }
-		}
-
-		/// <summary>The strip with that name in any row, or null.</summary>
-		public CommandBarStripElement GetStripByName(string name) {
-			foreach (CommandBarRowElement row in rows) {
-				CommandBarStripElement s = row.Strips[name];
-				if (s != null) {
-					return s;
-				}
-			}
-			return null;
 		}
 
 		internal void ArrangeRows() {

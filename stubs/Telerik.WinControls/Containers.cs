@@ -19,13 +19,6 @@ namespace Telerik.WinControls.UI {
 			get { return new Size(200, 100); }
 		}
 
-		public BorderStyle BorderStyle {
-			get { return borderStyle; }
-			set { borderStyle = value; Invalidate(); }
-		}
-
-		public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
-
 		protected override void OnPaint(PaintEventArgs e) {
 			base.OnPaint(e);
 			if (borderStyle != BorderStyle.None) {
@@ -40,18 +33,6 @@ namespace Telerik.WinControls.UI {
 			base.OnTextChanged(e);
 			Invalidate();
 		}
-	}
-
-	public enum GroupBoxStyle {
-		Standard,
-		Office
-	}
-
-	public enum HeaderPosition {
-		Left,
-		Top,
-		Right,
-		Bottom
 	}
 
 	/// <summary>A container with a frame and a header text; children sit inside the frame.</summary>
@@ -70,12 +51,6 @@ namespace Telerik.WinControls.UI {
 			get { return Text; }
 			set { Text = value; }
 		}
-
-		public GroupBoxStyle GroupBoxStyle { get; set; }
-
-		public HeaderPosition HeaderPosition { get; set; } = HeaderPosition.Top;
-
-		public ContentAlignment HeaderAlignment { get; set; } = ContentAlignment.TopLeft;
 
 		public override Rectangle DisplayRectangle {
 			get {
@@ -144,10 +119,6 @@ namespace Telerik.WinControls.UI {
 		public RadScrollablePanelContainer PanelContainer {
 			get { return container; }
 		}
-
-		public void ScrollControlIntoView(Control control) {
-			container.ScrollControlIntoView(control);
-		}
 	}
 
 	/// <summary>How a SplitPanel is sized inside its RadSplitContainer.</summary>
@@ -183,10 +154,6 @@ namespace Telerik.WinControls.UI {
 			get { return absoluteSize; }
 			set { absoluteSize = value; owner.RelayoutParent(); }
 		}
-
-		public Size MinimumSize { get; set; }
-
-		public Size MaximumSize { get; set; }
 	}
 
 	/// <summary>A panel of a RadSplitContainer; Collapsed hides it and its siblings take the space.</summary>
@@ -217,10 +184,6 @@ namespace Telerik.WinControls.UI {
 				Visible = !value;
 				RelayoutParent();
 			}
-		}
-
-		public RadSplitContainer SplitContainer {
-			get { return Parent as RadSplitContainer; }
 		}
 
 		internal void RelayoutParent() {
@@ -259,10 +222,6 @@ namespace Telerik.WinControls.UI {
 			get { return splitterWidth; }
 			set { splitterWidth = Math.Max(0, value); PerformLayout(); }
 		}
-
-		public bool UseSplitterButtons { get; set; }
-
-		public bool EnableCollapsing { get; set; }
 
 		public List<SplitPanel> SplitPanels {
 			get {

@@ -151,11 +151,6 @@ namespace Telerik.WinControls.UI {
 			get { return (RadTextBoxElement)GetChildAt(0); }
 		}
 
-		/// <summary>The WinForms text box inside.</summary>
-		public TextBox HostedTextBox {
-			get { return textBox; }
-		}
-
 		public override string Text {
 			get { return textBox.Text; }
 			set { textBox.Text = value; }
@@ -171,11 +166,6 @@ namespace Telerik.WinControls.UI {
 			set { textBox.PasswordChar = value; }
 		}
 
-		public bool UseSystemPasswordChar {
-			get { return textBox.UseSystemPasswordChar; }
-			set { textBox.UseSystemPasswordChar = value; }
-		}
-
 		public bool ReadOnly {
 			get { return textBox.ReadOnly; }
 			set { textBox.ReadOnly = value; }
@@ -189,63 +179,6 @@ namespace Telerik.WinControls.UI {
 					Height = textBox.PreferredHeight;
 				}
 			}
-		}
-
-		public bool AcceptsReturn {
-			get { return textBox.AcceptsReturn; }
-			set { textBox.AcceptsReturn = value; }
-		}
-
-		public bool AcceptsTab {
-			get { return textBox.AcceptsTab; }
-			set { textBox.AcceptsTab = value; }
-		}
-
-		public bool WordWrap {
-			get { return textBox.WordWrap; }
-			set { textBox.WordWrap = value; }
-		}
-
-		public ScrollBars ScrollBars {
-			get { return textBox.ScrollBars; }
-			set { textBox.ScrollBars = value; }
-		}
-
-		public int MaxLength {
-			get { return textBox.MaxLength; }
-			set { textBox.MaxLength = value; }
-		}
-
-		public HorizontalAlignment TextAlign {
-			get { return textBox.TextAlign; }
-			set { textBox.TextAlign = value; }
-		}
-
-		public CharacterCasing CharacterCasing {
-			get { return textBox.CharacterCasing; }
-			set { textBox.CharacterCasing = value; }
-		}
-
-		public int SelectionStart {
-			get { return textBox.SelectionStart; }
-			set { textBox.SelectionStart = value; }
-		}
-
-		public int SelectionLength {
-			get { return textBox.SelectionLength; }
-			set { textBox.SelectionLength = value; }
-		}
-
-		public void SelectAll() {
-			textBox.SelectAll();
-		}
-
-		public void Clear() {
-			textBox.Clear();
-		}
-
-		public void AppendText(string text) {
-			textBox.AppendText(text);
 		}
 
 		protected override void OnGotFocus(EventArgs e) {
@@ -300,7 +233,7 @@ namespace Telerik.WinControls.UI {
 	}
 
 	/// <summary>A push button.</summary>
-	public class RadButton : RadControl, IButtonControl {
+	public class RadButton : RadControl {
 		private readonly Button button;
 
 		public RadButton() {
@@ -326,32 +259,9 @@ namespace Telerik.WinControls.UI {
 			set { button.Image = value; }
 		}
 
-		public ContentAlignment ImageAlignment {
-			get { return button.ImageAlign; }
-			set { button.ImageAlign = value; }
-		}
-
-		public ContentAlignment TextAlignment {
-			get { return button.TextAlign; }
-			set { button.TextAlign = value; }
-		}
-
 		public TextImageRelation TextImageRelation {
 			get { return button.TextImageRelation; }
 			set { button.TextImageRelation = value; }
-		}
-
-		public DialogResult DialogResult {
-			get { return button.DialogResult; }
-			set { button.DialogResult = value; }
-		}
-
-		public void NotifyDefault(bool value) {
-			button.NotifyDefault(value);
-		}
-
-		public void PerformClick() {
-			button.PerformClick();
 		}
 
 		protected override void OnGotFocus(EventArgs e) {
@@ -406,21 +316,6 @@ namespace Telerik.WinControls.UI {
 				checkBox.CheckState = value == ToggleState.On ? CheckState.Checked : value == ToggleState.Indeterminate ? CheckState.Indeterminate : CheckState.Unchecked;
 				SetState(value);
 			}
-		}
-
-		public bool IsThreeState {
-			get { return checkBox.ThreeState; }
-			set { checkBox.ThreeState = value; }
-		}
-
-		public ContentAlignment TextAlignment {
-			get { return checkBox.TextAlign; }
-			set { checkBox.TextAlign = value; }
-		}
-
-		public ContentAlignment CheckAlignment {
-			get { return checkBox.CheckAlign; }
-			set { checkBox.CheckAlign = value; }
 		}
 
 		private static ToggleState FromCheckState(CheckState state) {
@@ -506,16 +401,6 @@ namespace Telerik.WinControls.UI {
 			}
 		}
 
-		public ContentAlignment TextAlignment {
-			get { return radio.TextAlign; }
-			set { radio.TextAlign = value; }
-		}
-
-		public ContentAlignment RadioCheckAlignment {
-			get { return radio.CheckAlign; }
-			set { radio.CheckAlign = value; }
-		}
-
 		protected virtual void OnToggleStateChanged(StateChangedEventArgs args) {
 			ToggleStateChanged?.Invoke(this, args);
 		}
@@ -561,29 +446,9 @@ namespace Telerik.WinControls.UI {
 			set { spin.Maximum = value; }
 		}
 
-		public decimal Step {
-			get { return spin.Increment; }
-			set { spin.Increment = value; }
-		}
-
-		public int DecimalPlaces {
-			get { return spin.DecimalPlaces; }
-			set { spin.DecimalPlaces = value; }
-		}
-
-		public bool ThousandsSeparator {
-			get { return spin.ThousandsSeparator; }
-			set { spin.ThousandsSeparator = value; }
-		}
-
 		public bool ReadOnly {
 			get { return spin.ReadOnly; }
 			set { spin.ReadOnly = value; }
-		}
-
-		public HorizontalAlignment TextAlignment {
-			get { return spin.TextAlign; }
-			set { spin.TextAlign = value; }
 		}
 
 		public override string Text {
@@ -632,16 +497,6 @@ namespace Telerik.WinControls.UI {
 			set { picker.Value = value < picker.MinDate ? picker.MinDate : value > picker.MaxDate ? picker.MaxDate : value; }
 		}
 
-		public DateTime MinDate {
-			get { return picker.MinDate; }
-			set { picker.MinDate = value; }
-		}
-
-		public DateTime MaxDate {
-			get { return picker.MaxDate; }
-			set { picker.MaxDate = value; }
-		}
-
 		public DateTimePickerFormat Format {
 			get { return picker.Format; }
 			set { picker.Format = value; }
@@ -655,11 +510,6 @@ namespace Telerik.WinControls.UI {
 		public bool ShowUpDown {
 			get { return picker.ShowUpDown; }
 			set { picker.ShowUpDown = value; }
-		}
-
-		public bool ShowCheckBox {
-			get { return picker.ShowCheckBox; }
-			set { picker.ShowCheckBox = value; }
 		}
 
 		public override string Text {

@@ -470,33 +470,6 @@ namespace Telerik.WinControls.UI {
 			}
 		}
 
-		public RadDropDownStyle DropDownStyle {
-			get { return dropDownStyle; }
-			set {
-				dropDownStyle = value;
-				combo.DropDownStyle = value == RadDropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
-			}
-		}
-
-		public string NullText { get; set; }
-
-		public int MaxDropDownItems {
-			get { return combo.MaxDropDownItems; }
-			set { combo.MaxDropDownItems = value; }
-		}
-
-		public bool IsPopupOpen {
-			get { return combo.DroppedDown; }
-		}
-
-		public void ShowDropDown() {
-			combo.DroppedDown = true;
-		}
-
-		public void CloseDropDown() {
-			combo.DroppedDown = false;
-		}
-
 		/// <summary>Re-reads the data source.</summary>
 		public void Rebind() {
 			binding.Rebuild(true);

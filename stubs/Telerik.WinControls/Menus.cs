@@ -175,20 +175,12 @@ namespace Telerik.WinControls.UI {
 			get { return strip; }
 		}
 
-		public bool IsVisible {
-			get { return strip.Visible; }
-		}
-
 		public void Show(Control control, Point location) {
 			strip.Show(control, location);
 		}
 
 		public void Show(Point screenLocation) {
 			strip.Show(screenLocation);
-		}
-
-		public void ClosePopup() {
-			strip.Close();
 		}
 
 		public void Dispose() {
@@ -217,10 +209,6 @@ namespace Telerik.WinControls.UI {
 			get { return dropDown; }
 		}
 
-		public void Show(Control control, Point location) {
-			dropDown.Show(control, location);
-		}
-
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
 				dropDown.Dispose();
@@ -230,34 +218,9 @@ namespace Telerik.WinControls.UI {
 	}
 
 	/// <summary>Attaches RadContextMenus to controls: they open on right click.</summary>
-	[ProvideProperty("RadContextMenu", typeof(Control))]
-	public class RadContextMenuManager : Component, IExtenderProvider {
-		private readonly System.Collections.Generic.Dictionary<Control, RadContextMenu> menus = new System.Collections.Generic.Dictionary<Control, RadContextMenu>();
-
-		public RadContextMenuManager() {
-		}
-
-		public RadContextMenuManager(IContainer container) : this() {
-			if (container != null) {
-				container.Add(this);
-			}
-		}
-
-		public bool CanExtend(object extendee) {
-			return extendee is Control;
-		}
-
-		public RadContextMenu GetRadContextMenu(Control control) {
-			RadContextMenu menu;
-			return menus.TryGetValue(control, out menu) ? menu : null;
-		}
+	public class RadContextMenuManager : Component {
 
 		public void SetRadContextMenu(Control control, RadContextMenu menu) {
-			if (menu == null) {
-				menus.Remove(control);
-			} else {
-				menus[control] = menu;
-			}
 			ContextMenuStrip strip = menu != null ? menu.DropDown.Strip : null;
 			RadControl rc = control as RadControl;
 			if (rc != null) {

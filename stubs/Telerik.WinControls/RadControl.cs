@@ -110,10 +110,6 @@ namespace Telerik.WinControls {
 			set { visibility = value; OnPropertyChanged("Visibility"); }
 		}
 
-		public bool IsVisible {
-			get { return visibility == ElementVisibility.Visible; }
-		}
-
 		public virtual Font Font {
 			get {
 				if (font != null) {
@@ -144,13 +140,7 @@ namespace Telerik.WinControls {
 
 		public Padding Padding { get; set; }
 
-		public Padding Margin { get; set; }
-
 		public bool AutoSize { get; set; } = true;
-
-		public bool StretchHorizontally { get; set; }
-
-		public bool StretchVertically { get; set; }
 
 		/// <summary>The tree (and so the control) the element belongs to; set on the root, found through parents.</summary>
 		public virtual ComponentThemableElementTree ElementTree {
@@ -167,17 +157,6 @@ namespace Telerik.WinControls {
 			if (c != null) {
 				c.Invalidate();
 			}
-		}
-
-		public void PerformClick() {
-			OnClick(EventArgs.Empty);
-		}
-
-		/// <summary>Resets a style property to its default (style-only: nothing to do here).</summary>
-		public void ResetValue(object property) {
-		}
-
-		public void ResetValue(object property, object valueResetFlags) {
 		}
 
 		protected virtual void OnClick(EventArgs e) {
@@ -214,8 +193,6 @@ namespace Telerik.WinControls {
 		public ContentAlignment ImageAlignment { get; set; } = ContentAlignment.MiddleLeft;
 
 		public TextImageRelation TextImageRelation { get; set; } = TextImageRelation.Overlay;
-
-		public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
 
 		internal void RaiseClick() {
 			OnClick(EventArgs.Empty);

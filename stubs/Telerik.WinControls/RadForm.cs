@@ -29,17 +29,11 @@ namespace Telerik.WinControls.UI {
 			get { return ElementTree.RootElement; }
 		}
 
-		public RadElement FormElement {
-			get { return GetChildAt(0); }
-		}
-
 		public RadElement GetChildAt(int index) {
 			return RootElement.GetChildAt(index);
 		}
 
 		public string ThemeName { get; set; }
-
-		public bool AllowResize { get; set; } = true;
 
 		public virtual bool IsInitializing {
 			get { return initCount > 0; }

@@ -840,7 +840,12 @@ namespace Telerik.WinControls.UI {
 		}
 
 		private int FirstVisibleColumn() {
-			DataGridViewColumn first = view.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+			DataGridViewColumn first = null;
+			foreach (DataGridViewColumn c in view.Columns) {
+				if (c.Visible && (first == null || c.DisplayIndex < first.DisplayIndex)) {
+					first = c;
+				}
+			}
 			return first != null ? first.Index : -1;
 		}
 
