@@ -45,7 +45,7 @@ namespace Telerik.WinControls.UI {
 
 		public CommandBarButton() {
 			button = new ToolStripButton();
-			button.Click += delegate { RaiseClick(); };
+			button.Click += delegate { PerformClick(); };
 			UpdateDisplayStyle();
 		}
 

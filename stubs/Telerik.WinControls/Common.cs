@@ -14,28 +14,12 @@ namespace Telerik.WinControls {
 
 	/// <summary>A modal message box (the WinForms one).</summary>
 	public static class RadMessageBox {
-		public static DialogResult Show(string text) {
-			return Show(text, "", MessageBoxButtons.OK, RadMessageIcon.None, MessageBoxDefaultButton.Button1);
-		}
-
-		public static DialogResult Show(string text, string caption) {
-			return Show(text, caption, MessageBoxButtons.OK, RadMessageIcon.None, MessageBoxDefaultButton.Button1);
-		}
-
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) {
-			return Show(text, caption, buttons, RadMessageIcon.None, MessageBoxDefaultButton.Button1);
-		}
-
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) {
 			return Show(text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
 		}
 
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton) {
 			return MessageBox.Show(text, caption, buttons, ToIcon(icon), defaultButton);
-		}
-
-		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) {
-			return MessageBox.Show(owner, text, caption, buttons, ToIcon(icon));
 		}
 
 		private static MessageBoxIcon ToIcon(RadMessageIcon icon) {
@@ -101,47 +85,6 @@ namespace Telerik.WinControls.Data {
 
 		public object Value { get; set; }
 
-		/// <summary>The descriptor as a DataView RowFilter expression.</summary>
-		public virtual string Expression {
-			get {
-				string column = "[" + (PropertyName ?? "").Replace("]", "\\]") + "]";
-				string literal = Literal(Value);
-				string text = Value == null ? "" : Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''");
-				switch (Operator) {
-					case FilterOperator.IsEqualTo:
-						return Value == null ? column + " IS NULL" : column + " = " + literal;
-					case FilterOperator.IsNotEqualTo:
-						return Value == null ? column + " IS NOT NULL" : column + " <> " + literal;
-					case FilterOperator.IsLike:
-						return column + " LIKE '" + text + "'";
-					case FilterOperator.IsNotLike:
-						return column + " NOT LIKE '" + text + "'";
-					case FilterOperator.IsLessThan:
-						return column + " < " + literal;
-					case FilterOperator.IsLessThanOrEqualTo:
-						return column + " <= " + literal;
-					case FilterOperator.IsGreaterThan:
-						return column + " > " + literal;
-					case FilterOperator.IsGreaterThanOrEqualTo:
-						return column + " >= " + literal;
-					case FilterOperator.StartsWith:
-						return column + " LIKE '" + EscapeLike(text) + "*'";
-					case FilterOperator.EndsWith:
-						return column + " LIKE '*" + EscapeLike(text) + "'";
-					case FilterOperator.Contains:
-						return column + " LIKE '*" + EscapeLike(text) + "*'";
-					case FilterOperator.NotContains:
-						return column + " NOT LIKE '*" + EscapeLike(text) + "*'";
-					case FilterOperator.IsNull:
-						return column + " IS NULL";
-					case FilterOperator.IsNotNull:
-						return column + " IS NOT NULL";
-					default:
-						return "";
-				}
-			}
-		}
-
 		/// <summary>Whether a value passes the descriptor (for unbound rows).</summary>
 		public virtual bool IsMatch(object cellValue) {
 			bool isNull = cellValue == null || cellValue is DBNull;
@@ -200,47 +143,11 @@ namespace Telerik.WinControls.Data {
 			return string.Compare(Convert.ToString(a, System.Globalization.CultureInfo.InvariantCulture), Convert.ToString(b, System.Globalization.CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
 		}
 
-		private static string Literal(object value) {
-			if (value == null) {
-				return "NULL";
-			}
-			if (value is bool) {
-				return (bool)value ? "true" : "false";
-			}
-			if (value is DateTime) {
-				return "#" + ((DateTime)value).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#";
-			}
-			if (value is Enum) {
-				return Convert.ToInt64(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
-			}
-			if (value is byte || value is short || value is int || value is long || value is float || value is double || value is decimal) {
-				return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
-			}
-			return "'" + Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''") + "'";
-		}
-
-		private static string EscapeLike(string text) {
-			return text.Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
-		}
 	}
 
 	/// <summary>The filters of a grid; CollectionChanged tells the grid to re-filter.</summary>
 	public class FilterDescriptorCollection : Collection<FilterDescriptor> {
 		public event EventHandler CollectionChanged;
-
-		/// <summary>All descriptors joined with AND, as a DataView RowFilter expression.</summary>
-		public string Expression {
-			get {
-				System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
-				foreach (FilterDescriptor d in this) {
-					string e = d.Expression;
-					if (!string.IsNullOrEmpty(e)) {
-						parts.Add("(" + e + ")");
-					}
-				}
-				return string.Join(" AND ", parts.ToArray());
-			}
-		}
 
 		public void AddRange(params FilterDescriptor[] descriptors) {
 			foreach (FilterDescriptor d in descriptors) {

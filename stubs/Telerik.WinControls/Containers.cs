@@ -199,7 +199,7 @@ namespace Telerik.WinControls.UI {
 	/// </summary>
 	public class RadSplitContainer : RadControl {
 		private Orientation orientation = Orientation.Vertical;
-		private int splitterWidth = 4;
+		private const int splitterWidth = 4;
 		private int dragIndex = -1;
 		private int dragStart;
 		private readonly List<Rectangle> splitters = new List<Rectangle>();
@@ -218,12 +218,7 @@ namespace Telerik.WinControls.UI {
 			set { orientation = value; PerformLayout(); }
 		}
 
-		public int SplitterWidth {
-			get { return splitterWidth; }
-			set { splitterWidth = Math.Max(0, value); PerformLayout(); }
-		}
-
-		public List<SplitPanel> SplitPanels {
+		private List<SplitPanel> SplitPanels {
 			get {
 				List<SplitPanel> panels = new List<SplitPanel>();
 				foreach (Control c in Controls) {
@@ -285,7 +280,6 @@ namespace Telerik.WinControls.UI {
 				}
 			}
 			int free = Math.Max(0, total - used);
-			int autoCount = panels.Count - (weights > 0 ? 0 : panels.Count);
 			if (weights > 0) {
 				int given = 0, lastAuto = -1;
 				for (int i = 0; i < panels.Count; i++) {
@@ -299,7 +293,8 @@ namespace Telerik.WinControls.UI {
 				if (lastAuto >= 0) {
 					sizes[lastAuto] = Math.Max(0, sizes[lastAuto] + free - given);
 				}
-			} else if (autoCount == 0 && panels.Count > 0) {
+			} else {
+				// Only fixed-size panels: the last one takes what is left.
 				sizes[panels.Count - 1] = Math.Max(0, sizes[panels.Count - 1] + total - used);
 			}
 			int pos = orientation == Orientation.Vertical ? area.Left : area.Top;

@@ -15,7 +15,7 @@ namespace Telerik.WinControls.UI {
 			button.FlatStyle = FlatStyle.System;
 			button.AutoSize = true;
 			button.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			button.Click += delegate { RaiseClick(); };
+			button.Click += delegate { PerformClick(); };
 		}
 
 		public RadButtonElement(string text) : this() {
@@ -60,8 +60,8 @@ namespace Telerik.WinControls.UI {
 	}
 
 	/// <summary>
-	/// The main element of a RadTextBox. Button elements added to its Children (also nested inside other
-	/// elements) show as buttons at the right end of the text box.
+	/// The main element of a RadTextBox. Button elements added to its Children show as buttons at the
+	/// right end of the text box.
 	/// </summary>
 	public class RadTextBoxElement : RadElement {
 		private readonly RadTextBox owner;
@@ -70,29 +70,12 @@ namespace Telerik.WinControls.UI {
 			this.owner = owner;
 		}
 
-		public RadTextBox Owner {
-			get { return owner; }
-		}
-
 		internal protected override void OnChildAdded(RadElement child) {
 			owner.AttachElement(child, true);
 		}
 
 		internal protected override void OnChildRemoved(RadElement child) {
 			owner.AttachElement(child, false);
-		}
-	}
-
-	/// <summary>A plain container element that passes button elements on to the text box that holds it.</summary>
-	public class RadLayoutElement : RadElement {
-		internal protected override void OnChildAdded(RadElement child) {
-			RadElement p = Parent;
-			while (p != null && !(p is RadTextBoxElement)) {
-				p = p.Parent;
-			}
-			if (p != null) {
-				((RadTextBoxElement)p).Owner.AttachElement(child, true);
-			}
 		}
 	}
 

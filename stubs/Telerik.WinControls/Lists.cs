@@ -359,20 +359,12 @@ namespace Telerik.WinControls.UI {
 		}
 	}
 
-	public enum RadDropDownStyle {
-		DropDown,
-		DropDownList
-	}
-
 	/// <summary>A drop-down list (WinForms ComboBox) bound to a DataView.</summary>
 	public class RadDropDownList : RadControl {
 		private readonly ComboBox combo;
 		private readonly ListBinding binding;
-		private RadDropDownStyle dropDownStyle = RadDropDownStyle.DropDown;
 
 		public event PositionChangedEventHandler SelectedIndexChanged;
-
-		public event EventHandler SelectedValueChanged;
 
 		public RadDropDownList() {
 			SetStyle(ControlStyles.Selectable, false);
@@ -477,7 +469,6 @@ namespace Telerik.WinControls.UI {
 
 		protected virtual void OnSelectedIndexChanged(PositionChangedEventArgs e) {
 			SelectedIndexChanged?.Invoke(this, e);
-			SelectedValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified) {
@@ -499,8 +490,6 @@ namespace Telerik.WinControls.UI {
 		private readonly ListBinding binding;
 
 		public event PositionChangedEventHandler SelectedIndexChanged;
-
-		public event EventHandler SelectedValueChanged;
 
 		public RadListControl() {
 			SetStyle(ControlStyles.Selectable, false);
@@ -548,19 +537,9 @@ namespace Telerik.WinControls.UI {
 			set { binding.ValueMember = value; }
 		}
 
-		public string FilterExpression {
-			get { return binding.FilterExpression; }
-			set { binding.FilterExpression = value; }
-		}
-
 		public int SelectedIndex {
 			get { return binding.SelectedIndex; }
 			set { binding.SelectedIndex = value; }
-		}
-
-		public object SelectedValue {
-			get { return binding.SelectedValue; }
-			set { binding.SelectedValue = value; }
 		}
 
 		public RadListDataItem SelectedItem {
@@ -568,13 +547,8 @@ namespace Telerik.WinControls.UI {
 			set { binding.SelectedIndex = value != null ? Items.IndexOf(value) : -1; }
 		}
 
-		public void Rebind() {
-			binding.Rebuild(true);
-		}
-
 		protected virtual void OnSelectedIndexChanged(PositionChangedEventArgs e) {
 			SelectedIndexChanged?.Invoke(this, e);
-			SelectedValueChanged?.Invoke(this, EventArgs.Empty);
 		}
 
 		protected override void OnGotFocus(EventArgs e) {

@@ -98,7 +98,7 @@ namespace Telerik.WinControls.UI {
 				if (CheckOnClick) {
 					IsChecked = !IsChecked;
 				}
-				RaiseClick();
+				PerformClick();
 			};
 			items = new RadItemOwnerCollection(menuItem.DropDownItems);
 		}
@@ -156,13 +156,8 @@ namespace Telerik.WinControls.UI {
 		private readonly ContextMenuStrip strip;
 		private readonly RadItemOwnerCollection items;
 
-		public event CancelEventHandler DropDownOpening;
-
 		public RadDropDownMenu() {
 			strip = new ContextMenuStrip();
-			strip.Opening += delegate (object sender, CancelEventArgs e) {
-				DropDownOpening?.Invoke(this, e);
-			};
 			items = new RadItemOwnerCollection(strip.Items);
 		}
 
@@ -177,10 +172,6 @@ namespace Telerik.WinControls.UI {
 
 		public void Show(Control control, Point location) {
 			strip.Show(control, location);
-		}
-
-		public void Show(Point screenLocation) {
-			strip.Show(screenLocation);
 		}
 
 		public void Dispose() {

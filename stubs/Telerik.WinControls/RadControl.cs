@@ -194,7 +194,7 @@ namespace Telerik.WinControls {
 
 		public TextImageRelation TextImageRelation { get; set; } = TextImageRelation.Overlay;
 
-		internal void RaiseClick() {
+		public void PerformClick() {
 			OnClick(EventArgs.Empty);
 		}
 
@@ -232,13 +232,6 @@ namespace Telerik.WinControls {
 					break;
 			}
 		}
-	}
-
-	public enum DisplayStyle {
-		None,
-		Text,
-		Image,
-		ImageAndText
 	}
 
 	/// <summary>

@@ -85,6 +85,7 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 
 		[Fact]
 		public void MainWindowInitialisesListsEachScreenOnceAndLaunchesAScreenOnce() {
+			Program.AppInterfaceContainer = null;
 			using (UiThread ui = new UiThread(() => new RadFormMain())) {
 				RadFormMain main = (RadFormMain)ui.Form;
 				DateTime end = DateTime.UtcNow.AddSeconds(30);
@@ -92,6 +93,8 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 					Assert.True(DateTime.UtcNow < end, "The main window never finished initialising.");
 					Thread.Sleep(50);
 				}
+				// The "SelneNor" connection from the exe's config feeds the three repositories.
+				ui.WaitUntil(() => Program.AppInterfaceContainer != null, "the repositories are built");
 
 				// A tile per listed screen, each with its registration as Tag.
 				List<RadTileElement> tiles = ui.Invoke(() => Find<RadPanorama>(main).Single().Groups.SelectMany(g => g.Items.OfType<RadTileElement>()).ToList());

@@ -7,7 +7,7 @@ namespace SelneNor.Data.TransferAutomation.Entities {
 	public class LocationInfo : EntityBase {
 		public LocationType LocationType { get; set; } = LocationType.Win;
 		public string HostName { get; set; } = "";
-		public int Port { get; set; }
+		public int Port { get; set; } = 21;
 		public string Path { get; set; } = "";
 		/// <summary>The host-key fingerprint accepted by the connection test; "" when none.</summary>
 		public string Fingerprint { get; set; } = "";
