@@ -1358,15 +1358,15 @@ namespace SelneNor.Win.TransferAutomation.Forms
             // 
             // radLabelZipCount
             // 
-            this.radLabelZipCount.Location = new System.Drawing.Point(15, 62);
+            this.radLabelZipCount.Location = new System.Drawing.Point(100, 62);
             this.radLabelZipCount.Name = "radLabelZipCount";
-            this.radLabelZipCount.Size = new System.Drawing.Size(120, 18);
+            this.radLabelZipCount.Size = new System.Drawing.Size(250, 18);
             this.radLabelZipCount.TabIndex = 21;
-            this.radLabelZipCount.Text = "Files per package:";
+            this.radLabelZipCount.Text = "All files in one Zip package.";
             // 
             // radSpinEditorZipCount
             // 
-            this.radSpinEditorZipCount.Location = new System.Drawing.Point(140, 60);
+            this.radSpinEditorZipCount.Location = new System.Drawing.Point(15, 60);
             this.radSpinEditorZipCount.Maximum = new decimal(new int[] {
             100000,
             0,

@@ -689,16 +689,15 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     }
 
                     TransferConnectionBase source;
-                    // Remote ports are fixed at 22 for SFTP and 21 for FTP. The job's Port value
-                    // only appears in the labels. The fourth SFTP argument is the negation of
-                    // UsePassword.
+                    // Remote sides connect on the port stored on the job, as the connection test
+                    // does. The fourth SFTP argument is the negation of UsePassword.
                     if (_Job.SourceInfo.LocationType == LocationType.SFTP)
                     {
                         source = new SftpConnection(_Job.SourceInfo.HostName,
                                                     sourceAccount.Username,
                                                     accountRules.RetrievePassword((sourceAccount)),
                                                     !sourceAccount.UsePassword,
-                                                    22,
+                                                    _Job.SourceInfo.Port,
                                                     _Job.SourceInfo.Path,
                                                     searchParams,
                                                     actions);
@@ -708,7 +707,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         source = new FtpConnection(_Job.SourceInfo.HostName,
                                                     sourceAccount.Username,
                                                     accountRules.RetrievePassword((sourceAccount)),
-                                                    21,
+                                                    _Job.SourceInfo.Port,
                                                     _Job.SourceInfo.Path,
                                                     searchParams,
                                                     actions);
@@ -728,7 +727,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                                                          destinationAccount.Username,
                                                          accountRules.RetrievePassword(destinationAccount),
                                                          !destinationAccount.UsePassword,
-                                                         22,
+                                                         _Job.DestinationInfo.Port,
                                                          _Job.DestinationInfo.Path);
                     }
                     else if (_Job.DestinationInfo.LocationType == LocationType.FTP)
@@ -736,7 +735,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         destination = new FtpConnection(_Job.DestinationInfo.HostName,
                                                         destinationAccount.Username,
                                                         accountRules.RetrievePassword(destinationAccount),
-                                                        21,
+                                                        _Job.DestinationInfo.Port,
                                                         _Job.DestinationInfo.Path);
                     }
                     else

@@ -406,6 +406,8 @@ namespace Telerik.WinControls.UI {
 			spin.Dock = DockStyle.Fill;
 			spin.ValueChanged += delegate (object sender, EventArgs e) { OnValueChanged(e); };
 			spin.TextChanged += delegate (object sender, EventArgs e) { OnTextChanged(e); };
+			// Mono's NumericUpDown keeps typed text uncommitted when Tab leaves it; commit it on leave.
+			spin.Leave += delegate (object sender, EventArgs e) { decimal v; if (decimal.TryParse(spin.Text, out v)) Value = v; };
 			Controls.Add(spin);
 			Height = spin.PreferredHeight;
 		}

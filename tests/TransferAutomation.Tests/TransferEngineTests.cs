@@ -182,7 +182,7 @@ namespace SelneNor.Win.TransferAutomation.Tests
 		}
 
 		[Fact]
-		public void LocalToFtp_WithDelete() {
+		public void LocalToFtp_WithDelete_ThenFtpToSftpThroughStaging() {
 			string remote = "/" + Guid.NewGuid().ToString("N");
 			string source = Folder("src");
 			string a = Write(source, "one.txt", "first");
@@ -199,6 +199,18 @@ namespace SelneNor.Win.TransferAutomation.Tests
 			Assert.Equal("second", File.ReadAllText(Path.Combine(FtpDir + remote, "two.txt")));
 			Assert.False(File.Exists(a) || File.Exists(b));
 			Assert.Equal(new[] { a, b }, recorder.Cleanups.Where(x => x.CleanupActionResult == ActionResult.Success).Select(x => x.SourcePath).OrderBy(x => x));
+
+			// Remote to remote goes through the local staging folder: a download, then an upload.
+			string sftp = SftpHome + "/upload/" + Guid.NewGuid().ToString("N");
+			string staging = Folder("hop");
+			FileTransfer hop = new FileTransfer(Limits(new FtpConnection(Host, User, Password, FtpPort, remote, null, new TransferActions(CleanupAction.None, "")), staging),
+				Limits(new SftpConnection(Host, User, Password, false, SftpPort, sftp), staging));
+			Recorder hopRecorder = new Recorder(hop);
+			Assert.Contains("2 of 2", Run(hop, hopRecorder).MessageData);
+			Assert.Equal("second", File.ReadAllText(sftp + "/two.txt"));
+			Assert.Contains(hopRecorder.Progress, x => x.State == TransferState.Download && (string)x.Id == remote.ToLower() + "/two.txt");
+			Assert.Contains(hopRecorder.Progress, x => x.State == TransferState.Upload && (string)x.Id == remote.ToLower() + "/two.txt");
+			Assert.Empty(Directory.GetFileSystemEntries(staging));
 		}
 
 		[Fact]

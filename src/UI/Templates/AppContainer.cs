@@ -519,9 +519,12 @@ namespace SelneNor.Win.UI.Templates {
 				_Forms.Remove(form);
 			}
 			form.MarkUnloaded();
+			foreach (MessagePanel panel in _Messages.Values) if (panel.Message != null && panel.Message.Sender == form) panel.Hide();
 			if (_LastActiveForm == form) _LastActiveForm = null;
 			TabPage page = form.Parent as TabPage;
 			if (page != null) {
+				// Mono's TabControl fails when the selected page holding the focus is removed.
+				if (_WindowHost.SelectedTab == page) _WindowHost.SelectedIndex = Math.Max(0, _WindowHost.TabPages.IndexOf(page) - 1);
 				_WindowHost.TabPages.Remove(page);
 				page.Dispose();
 			} else {

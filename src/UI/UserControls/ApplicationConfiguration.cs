@@ -324,6 +324,7 @@ namespace SelneNor.Win.UI.UserControls {
 						KeyDefinition definition = row.Tag as KeyDefinition;
 						row.DefaultCellStyle.Font = definition != null && definition.Modified ? new Font(_Grid.Font, FontStyle.Bold) : null;
 					}
+					_Grid.Invalidate();
 					foreach (ConfigSetting setting in settings) {
 						if (SettingSaved != null) SettingSaved(setting);
 					}

@@ -13,7 +13,7 @@ namespace SelneNor.Utilities.Transfer
 	/// (local source with CompressionParams), transfer with up to MaxTransfer files at once, then
 	/// run the source's TransferActions. The run ends with exactly one terminal state raised by
 	/// the source: Cancelled with MessageData "" after Cancel, Error on a fatal failure, or
-	/// Cancelled with a summary in MessageData when the run has completed.
+	/// Cancelled with a summary in MessageData when the run has completed (Error with it when files failed).
 	/// </summary>
 	public class FileTransfer : IDisposable {
 		private readonly CancellationTokenSource _CancelSource = new CancellationTokenSource();
@@ -101,7 +101,8 @@ namespace SelneNor.Utilities.Transfer
 				if (_Disposed) { return; }
 				_Disposed = true;
 			}
-			Cancel();
+			// A finished run keeps its token uncancelled: the screen draws unfinished rows as Cancelled once it is.
+			if (_Running) { Cancel(); }
 			_Paused = false;
 			Source.Dispose();
 			Destination.Dispose();
@@ -162,7 +163,8 @@ namespace SelneNor.Utilities.Transfer
 				else {
 					Source.RaiseState(ConnectionState.Disconnecting, "Disconnecting...");
 					CloseConnections();
-					RaiseTerminal(ConnectionState.Cancelled, Summary(), null);
+					// With failures the Error state ends the run, as the screen's Cancelled branch would relabel Failed rows.
+					RaiseTerminal(_Failed > 0 ? ConnectionState.Error : ConnectionState.Cancelled, Summary(), null);
 				}
 			}
 		}

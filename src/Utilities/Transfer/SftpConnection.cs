@@ -17,6 +17,8 @@ namespace SelneNor.Utilities.Transfer
 	public class SftpConnection : RemoteConnectionBase {
 		private readonly object _ClientLock = new object();
 		private SftpClient _Client;
+		private Renci.SshNet.ConnectionInfo _ConnectionInfo;
+		private bool _ScpUnavailable;
 		private Exception _LoginError;
 		private string _AcceptedFingerprint;
 		private string _RejectedFingerprint;
@@ -62,7 +64,9 @@ namespace SelneNor.Utilities.Transfer
 			}
 
 			Renci.SshNet.ConnectionInfo info = new Renci.SshNet.ConnectionInfo(HostName, Port, User, method);
-			info.Timeout = TimeSpan.FromSeconds(30);
+			// The host key prompt waits for the operator inside the key exchange, which this timeout also bounds.
+			info.Timeout = TimeSpan.FromMinutes(2);
+			_ConnectionInfo = info;
 			SftpClient client = new SftpClient(info);
 			client.HostKeyReceived += Client_HostKeyReceived;
 			lock (_ClientLock) { _Client = client; }
@@ -143,7 +147,30 @@ namespace SelneNor.Utilities.Transfer
 			return result;
 		}
 
+		/// <summary>
+		/// Reads through SSH.NET's SCP channel on a second session of the same connection settings:
+		/// under Mono, SSH.NET's SFTP read pipeline stalls for seconds or for good, while SCP streams
+		/// at full speed. A server without scp gets the SFTP read.
+		/// </summary>
 		internal override void Download(string path, Stream target) {
+			if (!_ScpUnavailable && _ConnectionInfo != null) {
+				long start = target.CanSeek ? target.Position : 0;
+				try {
+					using (ScpClient scp = new ScpClient(_ConnectionInfo)) {
+						scp.HostKeyReceived += Client_HostKeyReceived;
+						scp.Connect();
+						scp.Download(path, target);
+						scp.Disconnect();
+					}
+					return;
+				}
+				catch (ScpException) when (target.CanSeek) {
+					// No scp on the server (or the file is refused by it): read over SFTP instead.
+					_ScpUnavailable = true;
+					target.Position = start;
+					target.SetLength(start);
+				}
+			}
 			Client.DownloadFile(path, target);
 		}
 
