@@ -105,6 +105,8 @@ namespace SelneNor.Win.UI.Templates {
 			_WindowHost.SelectedIndexChanged += (s, e) => OnWindowActivated();
 			ContextMenuStrip windowMenu = new ContextMenuStrip();
 			windowMenu.Items.Add("Close", null, (s, e) => CloseActiveForm());
+			// Right clicks inside a screen reach the tab control too (Mono); the menu belongs to the tab headers only.
+			windowMenu.Opening += (s, e) => e.Cancel = !Enumerable.Range(0, _WindowHost.TabCount).Any(i => _WindowHost.GetTabRect(i).Contains(_WindowHost.PointToClient(Control.MousePosition)));
 			_WindowHost.ContextMenuStrip = windowMenu;
 
 			_MessageArea = new Panel();

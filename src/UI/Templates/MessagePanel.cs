@@ -71,7 +71,8 @@ namespace SelneNor.Win.UI.Templates {
 			_Title.Text = data.Title ?? "";
 			_Text.Text = PlainText(data.Text);
 			BackColor = GetBackColor(data.Icon);
-			Height = data.Size.IsEmpty ? DefaultHeight : Math.Max(DefaultHeight, data.Size.Height);
+			int fit = _Title.Height + Padding.Vertical + 6 + TextRenderer.MeasureText(_Text.Text, _Text.Font, new Size(Math.Max(200, Width - _Icon.Width - _Close.Width - 12), 0), TextFormatFlags.WordBreak).Height;
+			Height = Math.Max(fit, data.Size.IsEmpty ? DefaultHeight : Math.Max(DefaultHeight, data.Size.Height));
 			Visible = true;
 		}
 
@@ -80,6 +81,8 @@ namespace SelneNor.Win.UI.Templates {
 		/// </summary>
 		private static string PlainText(string text) {
 			if (string.IsNullOrEmpty(text)) return "";
+			// As in the label markup it stands in for, only text that starts with <html> is markup.
+			if (!text.TrimStart().StartsWith("<html>", StringComparison.OrdinalIgnoreCase)) return text;
 			string s = Regex.Replace(text, @"<br\s*/?>", Environment.NewLine, RegexOptions.IgnoreCase);
 			s = Regex.Replace(s, "<[^>]+>", "");
 			return s.Replace("&nbsp;", " ").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
