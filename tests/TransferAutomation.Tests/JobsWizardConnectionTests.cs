@@ -46,7 +46,6 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 		}
 
 		public void Dispose() {
-			WindowsFormsSynchronizationContext.AutoInstall = true;
 			try { Directory.Delete(_Root, true); } catch (Exception) { }
 		}
 
@@ -77,32 +76,10 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			Find<Button>(button).First().PerformClick();
 		}
 
-		/// <summary>
-		/// Mono's WindowsFormsSynchronizationContext posts to one control made on the first UI
-		/// thread of the process, so awaits on a later test's UI thread would never resume. This
-		/// context posts to the test's own window instead.
-		/// </summary>
-		private sealed class UiContext : SynchronizationContext {
-			private readonly Control _Target;
-			public UiContext(Control target) { _Target = target; }
-			public override void Post(SendOrPostCallback d, object state) { _Target.BeginInvoke(d, state); }
-			public override void Send(SendOrPostCallback d, object state) { _Target.Invoke(d, state); }
-			public override SynchronizationContext CreateCopy() { return this; }
-		}
-
-		private static UiThread StartUi(Func<Form> create) {
-			return new UiThread(() => {
-				WindowsFormsSynchronizationContext.AutoInstall = false;
-				Form form = create();
-				SynchronizationContext.SetSynchronizationContext(new UiContext(form));
-				return form;
-			});
-		}
-
 		/// <summary>Starts the main window, then points the forms at the temp repositories.</summary>
 		private UiThread StartMain() {
 			Program.AppInterfaceContainer = null;
-			UiThread ui = StartUi(() => new RadFormMain());
+			UiThread ui = new UiThread(() => new RadFormMain());
 			ui.WaitUntil(() => Program.AppInterfaceContainer != null, "the main window has built its repositories");
 			Program.AppInterfaceContainer = _Repos;
 			return ui;
@@ -340,7 +317,7 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 				TransferAccount account = Account(type == LocationType.FTP ? AccountType.FTP : AccountType.SFTP);
 				LocationInfo info = new LocationInfo { LocationType = type, HostName = Host, Port = type == LocationType.FTP ? FtpPort : SftpPort, UserId = account.UniqueId, Path = type == LocationType.FTP ? "/" + Path.GetFileName(remote) : "upload" };
 				List<string> texts = new List<string>();
-				using (UiThread ui = StartUi(() => new ConnectionTest(info, TransferJobRules.CreateFileListSearchParams(job, "")))) {
+				using (UiThread ui = new UiThread(() => new ConnectionTest(info, TransferJobRules.CreateFileListSearchParams(job, "")))) {
 					ConnectionTester tester = C<ConnectionTester>(ui.Form, "connectionTesterMain");
 					RadLabel label = C<RadLabel>(tester, "radLabelInfo");
 					ui.Invoke(() => label.TextChanged += (s, e) => texts.Add(label.Text));
@@ -409,7 +386,7 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 		[InlineData("same place", "radLabelPathWarning", "Source and destination cannot be exactly the same place.")]
 		public void WizardStepsRefuse(string what, string label, string message) {
 			string folder = Folder("w");
-			using (UiThread ui = StartUi(() => new JobWizard())) {
+			using (UiThread ui = new UiThread(() => new JobWizard())) {
 				JobWizard wiz = (JobWizard)ui.Form;
 				RadWizard steps = C<RadWizard>(wiz, "radWizardMain");
 				WizardLocation src = C<WizardLocation>(wiz, "wizardLocationSource"), dst = C<WizardLocation>(wiz, "wizardLocationDestination");

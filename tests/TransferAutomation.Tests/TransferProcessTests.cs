@@ -43,7 +43,6 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 		}
 
 		public void Dispose() {
-			WindowsFormsSynchronizationContext.AutoInstall = true;
 			try { Directory.Delete(_Root, true); } catch (Exception) { }
 		}
 
@@ -90,26 +89,9 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			_Repos.ConfigurationRepository.Save(new ConfigSetting { AppId = Program.ProductId(), UniqueSubId = key.ToString(), KeyValue = value });
 		}
 
-		/// <summary>
-		/// The main window on its own UI thread, which posts to itself: Mono's default context posts
-		/// to the first UI thread of the process (see JobsWizardConnectionTests).
-		/// </summary>
 		private static UiThread StartMain() {
 			Program.AppInterfaceContainer = null;
-			return new UiThread(() => {
-				WindowsFormsSynchronizationContext.AutoInstall = false;
-				Form form = new RadFormMain();
-				SynchronizationContext.SetSynchronizationContext(new UiContext(form));
-				return form;
-			});
-		}
-
-		private sealed class UiContext : SynchronizationContext {
-			private readonly Control _Target;
-			public UiContext(Control target) { _Target = target; }
-			public override void Post(SendOrPostCallback d, object state) { _Target.BeginInvoke(d, state); }
-			public override void Send(SendOrPostCallback d, object state) { _Target.Invoke(d, state); }
-			public override SynchronizationContext CreateCopy() { return this; }
+			return new UiThread(() => new RadFormMain());
 		}
 
 		/// <summary>Loads the job's process screen into the main window.</summary>

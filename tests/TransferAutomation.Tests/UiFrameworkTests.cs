@@ -16,35 +16,51 @@ using Xunit;
 
 namespace SelneNor.Win.TransferAutomation.Tests {
 	/// <summary>
-	/// Runs a window on a dedicated STA thread with its own message loop; test steps are
-	/// marshalled to it with Invoke.
+	/// Shows a window on the one STA thread that runs a message loop for the whole test run;
+	/// test steps are marshalled to it with Invoke. One UI thread for every test, as in the
+	/// program: Mono's WindowsFormsSynchronizationContext posts to the first UI thread.
 	/// </summary>
 	internal sealed class UiThread : IDisposable {
 
-		private readonly Thread _Thread;
+		private static readonly object _Lock = new object();
 
-		private readonly ManualResetEvent _Ready = new ManualResetEvent(false);
+		private static Control _Loop;
 
-		private Exception _Error;
+		private static Exception _Error;
 
 		public Form Form { get; private set; }
 
 		public UiThread(Func<Form> create) {
-			_Thread = new Thread(() => {
-				try {
-					Form = create();
-					Form.HandleCreated += (s, e) => _Ready.Set();
-					Application.Run(Form);
-				} catch (Exception ex) {
-					_Error = ex;
-					_Ready.Set();
+			Loop.Invoke(new Action(() => {
+				Form = create();
+				Form.Show();
+			}));
+		}
+
+		/// <summary>
+		/// A control on the UI thread, started on first use. Exceptions the loop catches are kept
+		/// for the next wait instead of a blocking error dialog.
+		/// </summary>
+		private static Control Loop {
+			get {
+				lock (_Lock) {
+					if (_Loop == null) {
+						ManualResetEvent ready = new ManualResetEvent(false);
+						Thread thread = new Thread(() => {
+							Application.ThreadException += (s, e) => _Error = e.Exception;
+							_Loop = new Control();
+							_Loop.CreateControl();
+							ready.Set();
+							Application.Run();
+						});
+						thread.SetApartmentState(ApartmentState.STA);
+						thread.IsBackground = true;
+						thread.Start();
+						ready.WaitOne();
+					}
+					return _Loop;
 				}
-			});
-			_Thread.SetApartmentState(ApartmentState.STA);
-			_Thread.IsBackground = true;
-			_Thread.Start();
-			Assert.True(_Ready.WaitOne(30000), "The window was not created.");
-			if (_Error != null) throw new InvalidOperationException("The window failed to start.", _Error);
+			}
 		}
 
 		public T Invoke<T>(Func<T> func) {
@@ -58,6 +74,8 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 		public void WaitUntil(Func<bool> condition, string what) {
 			DateTime end = DateTime.UtcNow.AddSeconds(30);
 			while (!Invoke(condition)) {
+				Exception error = Interlocked.Exchange(ref _Error, null);
+				if (error != null) throw new InvalidOperationException("The UI thread failed while waiting until " + what + ".", error);
 				Assert.True(DateTime.UtcNow < end, "Timed out waiting until " + what + ".");
 				Thread.Sleep(50);
 			}
@@ -65,11 +83,10 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 
 		public void Dispose() {
 			try {
-				if (Form.IsHandleCreated) Form.Invoke(new Action(() => Form.Close()));
+				Form.Invoke(new Action(() => Form.Close()));
 			} catch (ObjectDisposedException) {
 			} catch (InvalidOperationException) {
 			}
-			_Thread.Join(10000);
 		}
 	}
 
