@@ -18,6 +18,7 @@ using SelneNor.Win.UI;
 using SelneNor.Win.UI.Templates;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelneNor.Win.TransferAutomation.Tests.TestServers;
 
 namespace SelneNor.Win.TransferAutomation.Tests {
 	/// <summary>
@@ -26,15 +27,6 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 	/// </summary>
 	[Collection("WinForms")]
 	public class JobsWizardConnectionTests : IDisposable {
-		private static string Env(string name, string value) { return Environment.GetEnvironmentVariable(name) ?? value; }
-
-		private static readonly string Host = Env("TA_HOST", "127.0.0.1");
-		private static readonly string User = Env("TA_USER", "tauser");
-		private static readonly string Password = Env("TA_PASS", "tapass");
-		private static readonly int SftpPort = int.Parse(Env("TA_SFTP_PORT", "2222"));
-		private static readonly int FtpPort = int.Parse(Env("TA_FTP_PORT", "2121"));
-		private static readonly string FtpDir = Env("TA_FTP_DIR", Path.Combine(Env("TA_SERVER_DIR", "/tmp/ta-servers"), "ftp"));
-
 		private readonly string _Root = Path.Combine(Path.GetTempPath(), "ta-jobs-" + Guid.NewGuid().ToString("N"));
 		private readonly InterfaceContainer _Repos;
 

@@ -7,24 +7,30 @@ using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using SelneNor.Utilities.Transfer;
 using Xunit;
+using static SelneNor.Win.TransferAutomation.Tests.TestServers;
 
 namespace SelneNor.Win.TransferAutomation.Tests
 {
 	/// <summary>
+	/// The loopback servers that .ci/servers.sh starts; environment variables may override them.
+	/// </summary>
+	internal static class TestServers {
+		private static string Env(string name, string value) { return Environment.GetEnvironmentVariable(name) ?? value; }
+
+		internal static readonly string Host = Env("TA_HOST", "127.0.0.1");
+		internal static readonly string User = Env("TA_USER", "tauser");
+		internal static readonly string Password = Env("TA_PASS", "tapass");
+		internal static readonly int SftpPort = int.Parse(Env("TA_SFTP_PORT", "2222"));
+		internal static readonly int FtpPort = int.Parse(Env("TA_FTP_PORT", "2121"));
+		internal static readonly string ServerDir = Env("TA_SERVER_DIR", "/tmp/ta-servers");
+		internal static readonly string FtpDir = Env("TA_FTP_DIR", Path.Combine(ServerDir, "ftp"));
+		internal static readonly string SftpHome = Env("TA_SFTP_HOME", "/home/" + User);
+	}
+
+	/// <summary>
 	/// The transfer engine against the loopback servers started by .ci/servers.sh.
 	/// </summary>
 	public class TransferEngineTests : IDisposable {
-		private static string Env(string name, string value) { return Environment.GetEnvironmentVariable(name) ?? value; }
-
-		private static readonly string Host = Env("TA_HOST", "127.0.0.1");
-		private static readonly string User = Env("TA_USER", "tauser");
-		private static readonly string Password = Env("TA_PASS", "tapass");
-		private static readonly int SftpPort = int.Parse(Env("TA_SFTP_PORT", "2222"));
-		private static readonly int FtpPort = int.Parse(Env("TA_FTP_PORT", "2121"));
-		private static readonly string ServerDir = Env("TA_SERVER_DIR", "/tmp/ta-servers");
-		private static readonly string FtpDir = Env("TA_FTP_DIR", Path.Combine(ServerDir, "ftp"));
-		private static readonly string SftpHome = Env("TA_SFTP_HOME", "/home/" + User);
-
 		private readonly string _Root = Path.Combine(Path.GetTempPath(), "ta-engine-" + Guid.NewGuid().ToString("N"));
 
 		public TransferEngineTests() {

@@ -17,6 +17,7 @@ using SelneNor.Win.UI;
 using SelneNor.Win.UI.Templates;
 using Telerik.WinControls.UI;
 using Xunit;
+using static SelneNor.Win.TransferAutomation.Tests.TestServers;
 
 namespace SelneNor.Win.TransferAutomation.Tests {
 	/// <summary>
@@ -25,14 +26,6 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 	/// </summary>
 	[Collection("WinForms")]
 	public class TransferProcessTests : IDisposable {
-		private static string Env(string name, string value) { return Environment.GetEnvironmentVariable(name) ?? value; }
-
-		private static readonly string Host = Env("TA_HOST", "127.0.0.1");
-		private static readonly string User = Env("TA_USER", "tauser");
-		private static readonly string Password = Env("TA_PASS", "tapass");
-		private static readonly int SftpPort = int.Parse(Env("TA_SFTP_PORT", "2222"));
-		private static readonly string SftpHome = Env("TA_SFTP_HOME", "/home/" + User);
-
 		private readonly string _Root = Path.Combine(Path.GetTempPath(), "ta-process-" + Guid.NewGuid().ToString("N"));
 		private readonly InterfaceContainer _Repos;
 
