@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Text;
+using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
 namespace SelneNor.Win.UI {
@@ -8,6 +9,23 @@ namespace SelneNor.Win.UI {
 	/// Helpers for the screens: text box buttons, grid row styles and error messages.
 	/// </summary>
 	public static class UIHelper {
+
+		/// <summary>
+		/// Runs the action on the control's UI thread: at once when already there, else posted.
+		/// A closed control is skipped.
+		/// </summary>
+		internal static void RunOnUI(this Control control, Action action) {
+			if (control.IsDisposed) return;
+			try {
+				if (control.InvokeRequired) {
+					control.BeginInvoke(action);
+				} else {
+					action();
+				}
+			} catch (ObjectDisposedException) {
+			} catch (InvalidOperationException) {
+			}
+		}
 
 		private static readonly Color WarningBackColor = Color.FromArgb(255, 236, 179);
 

@@ -570,7 +570,7 @@ namespace SelneNor.Win.UI.Templates {
 
 		internal void FormToolbarChanged(FormContainer form) {
 			if (form != _ActiveForm) return;
-			RunOnUI(ApplyToolbarState);
+			this.RunOnUI(ApplyToolbarState);
 		}
 
 		/// <summary>
@@ -610,15 +610,15 @@ namespace SelneNor.Win.UI.Templates {
 
 		internal void ShowMessage(MessageSlot slot, MessageData data) {
 			if (data == null) return;
-			RunOnUI(() => _Messages[slot].ShowMessage(data));
+			this.RunOnUI(() => _Messages[slot].ShowMessage(data));
 		}
 
 		internal void CloseMessage(MessageSlot slot) {
-			RunOnUI(() => _Messages[slot].Hide());
+			this.RunOnUI(() => _Messages[slot].Hide());
 		}
 
 		internal void FormStatusChanged(FormContainer form) {
-			RunOnUI(() => {
+			this.RunOnUI(() => {
 				if (form != _ActiveForm) return;
 				_StatusText.Text = form.GetLastStatusText();
 				_CountText.Text = form.LastCountText;
@@ -631,19 +631,6 @@ namespace SelneNor.Win.UI.Templates {
 		internal MessageData GetMessage(MessageSlot slot) {
 			MessagePanel panel = _Messages[slot];
 			return panel.Visible ? panel.Message : null;
-		}
-
-		private void RunOnUI(Action action) {
-			if (IsDisposed) return;
-			try {
-				if (InvokeRequired) {
-					BeginInvoke(action);
-				} else {
-					action();
-				}
-			} catch (ObjectDisposedException) {
-			} catch (InvalidOperationException) {
-			}
 		}
 
 		#endregion

@@ -150,7 +150,7 @@ namespace SelneNor.Win.UI.UserControls {
 			_ManagerRunning = true;
 			RaiseStatus("Loading settings...");
 			Task.Factory.StartNew(() => repository.GetAllByAppId(appId).ToList()).ContinueWith(t => {
-				RunOnUI(() => {
+				this.RunOnUI(() => {
 					_ManagerRunning = false;
 					if (t.IsFaulted) {
 						Exception ex = t.Exception.Flatten().InnerException;
@@ -308,7 +308,7 @@ namespace SelneNor.Win.UI.UserControls {
 					repository.Save(setting);
 				}
 			}).ContinueWith(t => {
-				RunOnUI(() => {
+				this.RunOnUI(() => {
 					_ManagerRunning = false;
 					if (t.IsFaulted) {
 						Exception ex = t.Exception.Flatten().InnerException;
@@ -354,17 +354,5 @@ namespace SelneNor.Win.UI.UserControls {
 			if (NotificationMessageChanging != null) NotificationMessageChanging(new MessageData(this, icon, null, title, text));
 		}
 
-		private void RunOnUI(Action action) {
-			if (IsDisposed) return;
-			try {
-				if (InvokeRequired) {
-					BeginInvoke(action);
-				} else {
-					action();
-				}
-			} catch (ObjectDisposedException) {
-			} catch (InvalidOperationException) {
-			}
-		}
 	}
 }
