@@ -151,8 +151,8 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 				_Ui.Invoke(() => { CloseMessages(); });
 			}
 
-			Assert.True(_Ui.Invoke(() => Edit(grid, "MaxTransfer", "7")));
-			Assert.True(_Ui.Invoke(() => Edit(grid, "GlobalFolderExclusions", " Temp | Backup |")));
+			Assert.True(_Ui.Invoke(() => Edit(grid, "MaxTransfer", "7")), "MaxTransfer 7 is accepted");
+			Assert.True(_Ui.Invoke(() => Edit(grid, "GlobalFolderExclusions", " Temp | Backup |")), "the exclusions are accepted");
 			_Ui.Invoke(() => Button("MainStrip", "Save").PerformClick());
 			ApplicationConfigXmlRepository repository = new ApplicationConfigXmlRepository(new ConnectionInfo("Reload", _Folder));
 			_Ui.WaitUntil(() => repository.GetAllByAppId(Program.ProductId()).Count() == 2, "the settings are saved");
@@ -161,7 +161,7 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 
 			// Saved values are what the screen shows the next time it opens.
 			_Ui.Invoke(() => CloseScreenItem().PerformClick());
-			Assert.True(form.IsUnloaded());
+			Assert.True(form.IsUnloaded(), "Close Screen unloads the configuration screen");
 			form = Launch<TransferConfiguration>("TransferConfiguration");
 			grid = Find<DataGridView>(form).Single();
 			_Ui.WaitUntil(() => grid.Rows.Count > 0, "the settings are loaded again");
