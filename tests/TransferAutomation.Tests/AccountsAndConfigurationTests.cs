@@ -15,6 +15,7 @@ using SelneNor.Data.TransferAutomation.Rules;
 using SelneNor.Win.TransferAutomation.Forms;
 using SelneNor.Win.UI;
 using SelneNor.Win.UI.Templates;
+using SelneNor.Win.UI.UserControls;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -155,7 +156,7 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			Assert.True(_Ui.Invoke(() => Edit(grid, "GlobalFolderExclusions", " Temp | Backup |")), "the exclusions are accepted");
 			_Ui.Invoke(() => Button("MainStrip", "Save").PerformClick());
 			ApplicationConfigXmlRepository repository = new ApplicationConfigXmlRepository(new ConnectionInfo("Reload", _Folder));
-			_Ui.WaitUntil(() => repository.GetAllByAppId(Program.ProductId()).Count() == 2, "the settings are saved");
+			_Ui.WaitUntil(() => !Find<ApplicationConfiguration>(form).Single().IsManagerRunning() && repository.GetAllByAppId(Program.ProductId()).Count() == 2, "the settings are saved");
 			Assert.Equal("7", repository.GetByUniqueId(Program.ProductId(), "MaxTransfer").KeyValue);
 			Assert.Equal("Temp|Backup", repository.GetByUniqueId(Program.ProductId(), "GlobalFolderExclusions").KeyValue);
 

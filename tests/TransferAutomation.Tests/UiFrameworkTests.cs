@@ -81,9 +81,18 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			}
 		}
 
+		/// <summary>
+		/// Closes the window; a prompt that the close opens is answered Yes, so that it cannot
+		/// hold the UI thread from the next test.
+		/// </summary>
 		public void Dispose() {
 			try {
-				Form.Invoke(new Action(() => Form.Close()));
+				Form.BeginInvoke(new Action(() => Form.Close()));
+				for (DateTime end = DateTime.UtcNow.AddSeconds(30); !Form.IsDisposed && DateTime.UtcNow < end; Thread.Sleep(50)) {
+					Loop.Invoke(new Action(() => {
+						foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) prompt.DialogResult = DialogResult.Yes;
+					}));
+				}
 			} catch (ObjectDisposedException) {
 			} catch (InvalidOperationException) {
 			}
