@@ -203,6 +203,8 @@ namespace SelneNor.Win.TransferAutomation.Controls
             _CancelToken       = _CancelTokenSource.Token;
 
             _IsRunning = true;
+            _FingerPrintUserAccepted        = false;
+            _FingerPrintUserActionCompleted = false;
 
             // For example, host "files.local" on port 21 shows as "files.local:21".
             this.radTextBoxHost.Text = _LocationInfo.HostName + ":" + _LocationInfo.Port;
@@ -285,6 +287,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
             }
             catch (Exception ex)
             {
+                // A step that fails at once completes before its progress messages are handled.
+                // Yielding queues the text below behind them, so it is not overwritten.
+                await Task.Yield();
+
                 // Cancellation is checked first, so a cancelled run shows "Test Cancelled"
                 // whatever exception ended it.
                 if (_CancelToken.IsCancellationRequested == true)

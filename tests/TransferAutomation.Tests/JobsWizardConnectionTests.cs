@@ -327,6 +327,23 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			Directory.Delete(remote, true);
 		}
 
+		[Fact]
+		public void ASecondConnectionTestWaitsForTheHostKeyAnswer() {
+			TransferAccount account = Account(AccountType.SFTP);
+			LocationInfo info = new LocationInfo { LocationType = LocationType.SFTP, HostName = Host, Port = SftpPort, UserId = account.UniqueId, Path = "upload" };
+			using (UiThread ui = new UiThread(() => new ConnectionTest(info, TransferJobRules.CreateFileListSearchParams(new TransferJob(), "")))) {
+				ConnectionTester tester = C<ConnectionTester>(ui.Form, "connectionTesterMain");
+				RunTester(ui, tester, true);
+				info.Fingerprint = "";
+				ui.Invoke(() => tester.StartTest());
+				ui.WaitUntil(() => C<Control>(tester, "radPanelFingerprint").Visible, "the host key prompt is shown again");
+				Thread.Sleep(1000);
+				Assert.True(ui.Invoke(() => tester.IsRunning()), "the second test waits for the answer");
+				RunTester(ui, tester, true);
+				Assert.StartsWith("ssh-", info.Fingerprint);
+			}
+		}
+
 		[Theory]
 		[InlineData("blank name", "Transfer name cannot be blank.")]
 		[InlineData("duplicate name", "A job already exists with the same name specified.")]
