@@ -200,7 +200,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         public override void Populate()
         {
-            // Two worker slots, 0 for accounts and 1 for the excluded-files setting. Completed
+            // Two worker slots, 0 for accounts and 1 for the configuration settings. Completed
             // fires once both have reported.
             ThreadManager manager = new ThreadManager(2);
             manager.Completed += new ManagerInstanceHandler(Populate_Completed);
@@ -242,7 +242,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     if (manager.HasData(0))
                     {
                         DataSet dataSet = (DataSet)manager.GetData(0);
-                        ConfigSetting excludedFilesSetting = manager.GetData(1) as ConfigSetting;
+                        IEnumerable<ConfigSetting> settings = manager.GetData(1) as IEnumerable<ConfigSetting> ?? new ConfigSetting[0];
+                        ConfigSetting excludedFilesSetting = settings.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.ExcludedFiles.ToString());
+                        ConfigSetting excludedFoldersSetting = settings.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
                         string excludedFiles = "";
                         if (excludedFilesSetting != null)
                         {
@@ -254,7 +256,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                             excludedFiles = rules.GetDefaultValue(TransferConfigurationKey.ExcludedFiles);
                         }
 
-                        radLabelJobInfo.Text = TransferJobRules.BuildSummary(_Job, excludedFiles);
+                        radLabelJobInfo.Text = TransferJobRules.BuildSummary(_Job, excludedFiles, excludedFoldersSetting?.KeyValue);
 
                         //Source
                         radLabelSourceTypeValue.Text = _Job.SourceInfo.LocationType.ToString();
@@ -462,8 +464,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
             try
             {
-                ConfigSetting setting = Program.AppInterfaceContainer.ConfigurationRepository.GetByUniqueId(Program.ProductId(), TransferConfigurationKey.ExcludedFiles.ToString());
-                manager.SetData(index, setting);
+                IEnumerable<ConfigSetting> settings = Program.AppInterfaceContainer.ConfigurationRepository.GetAllByAppId(Program.ProductId());
+                manager.SetData(index, settings);
                 success = true;
             }
             catch
@@ -628,7 +630,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
                     rules.Format(setting);
 
-                    FileListSearchParams searchParams = TransferJobRules.CreateFileListSearchParams(_Job, setting.KeyValue);
+                    // The global folder exclusions join the job's own for this run only.
+                    ConfigSetting folders = config.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
+                    FileListSearchParams searchParams = TransferJobRules.CreateFileListSearchParams(_Job, setting.KeyValue, folders?.KeyValue);
 
                     //Transfer Actions
                     TransferActions actions = new TransferActions(Converter.GetEnum<CleanupAction>(_Job.RulesInfo.JobCompletionAction.ToString(), true), _Job.RulesInfo.ArchiveLocation);

@@ -120,12 +120,14 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 
 		[Fact]
 		public void StartRunsAWinToSftpJobAndItsFilesArrive() {
-			string source = Folder("source", "a.txt", "sub/b.txt");
+			string source = Folder("source", "a.txt", "sub/b.txt", "Temp/inside.txt");
 			string remote = SftpHome + "/upload/" + Guid.NewGuid().ToString("N");
 			TransferJob job = Job(source, remote, HostKey());
 			job.RulesInfo.JobCompletionAction = JobCompletionAction.Delete;
+			Setting(TransferConfigurationKey.GlobalFolderExclusions, "Temp|Backup");
 			using (UiThread ui = StartMain()) {
 				TransferProcess process = Open(ui, job);
+				Assert.Contains("Excluded folders: Temp, Backup", ui.Invoke(() => process.Controls.Find("radLabelJobInfo", true).Single().Text));
 				Press(ui, "Start");
 				WaitEnd(ui, process, "Transfer completed, 2 of 2 transferred.");
 				Assert.Equal(new[] { "Completed", "Completed" }, Column(ui, process, "Status"));
@@ -135,7 +137,9 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 			}
 			Assert.Equal("a.txt", File.ReadAllText(remote + "/a.txt"));
 			Assert.Equal("sub/b.txt", File.ReadAllText(remote + "/sub/b.txt"));
-			Assert.Empty(Directory.GetFiles(source, "*", SearchOption.AllDirectories));
+			Assert.Equal(new[] { Path.Combine(source, "Temp", "inside.txt") }, Directory.GetFiles(source, "*", SearchOption.AllDirectories));
+			Assert.False(Directory.Exists(remote + "/Temp"));
+			Assert.Equal("", _Repos.JobRepository.GetByUniqueId(job.UniqueId).RulesInfo.ExcludedFolders);
 			Directory.Delete(remote, true);
 		}
 

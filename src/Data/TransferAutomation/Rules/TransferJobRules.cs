@@ -229,17 +229,14 @@ namespace SelneNor.Data.TransferAutomation.Rules {
 		}
 
 		/// <summary>
-		/// The file-list filter of a job: its recursion, excluded folders ('|'), allowed extensions
-		/// (',' or '|'), maximum size in MB, and the excluded files given ('|') together with the job's own.
+		/// The file-list filter of a job: its recursion, allowed extensions (',' or '|'), maximum size
+		/// in MB, and the excluded files and folders given ('|') together with the job's own.
 		/// </summary>
-		public static FileListSearchParams CreateFileListSearchParams(TransferJob job, string excludedFiles) {
+		public static FileListSearchParams CreateFileListSearchParams(TransferJob job, string excludedFiles, string excludedFolders = "") {
 			RulesInfo r = job.RulesInfo;
-			List<string> folders = Split(r.ExcludedFolders, '|');
+			List<string> folders = Join(excludedFolders, r.ExcludedFolders);
 			List<string> extensions = Split(r.AllowedExtensions, ',', '|');
-			List<string> files = Split(excludedFiles, '|');
-			foreach (string f in Split(r.ExcludedFiles, '|')) {
-				if (!files.Contains(f, StringComparer.OrdinalIgnoreCase)) files.Add(f);
-			}
+			List<string> files = Join(excludedFiles, r.ExcludedFiles);
 			return new FileListSearchParams(r.RecurseFolders, folders, extensions, files, r.MaxFileSize);
 		}
 
@@ -247,20 +244,26 @@ namespace SelneNor.Data.TransferAutomation.Rules {
 			return (value ?? "").Split(separators, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).Where(x => x != "").ToList();
 		}
 
+		/// <summary>The given '|' list followed by the job's own entries that it lacks.</summary>
+		private static List<string> Join(string given, string own) {
+			List<string> result = Split(given, '|');
+			foreach (string f in Split(own, '|')) {
+				if (!result.Contains(f, StringComparer.OrdinalIgnoreCase)) result.Add(f);
+			}
+			return result;
+		}
+
 		/// <summary>The job described in a few lines for the run screen.</summary>
-		public static string BuildSummary(TransferJob job, string excludedFiles) {
+		public static string BuildSummary(TransferJob job, string excludedFiles, string excludedFolders = "") {
 			StringBuilder sb = new StringBuilder();
 			RulesInfo r = job.RulesInfo;
 			sb.AppendLine("Job: " + job.TransferName + (string.IsNullOrEmpty(job.TransferGroup) ? "" : " (" + job.TransferGroup + ")"));
 			sb.AppendLine("Source: " + DescribeLocation(job.SourceInfo));
 			sb.AppendLine("Destination: " + DescribeLocation(job.DestinationInfo));
 			sb.AppendLine("Recurse folders: " + (r.RecurseFolders ? "Yes" : "No"));
-			List<string> folders = Split(r.ExcludedFolders, '|');
+			List<string> folders = Join(excludedFolders, r.ExcludedFolders);
 			sb.AppendLine("Excluded folders: " + (folders.Count == 0 ? "None" : string.Join(", ", folders)));
-			List<string> files = Split(excludedFiles, '|');
-			foreach (string f in Split(r.ExcludedFiles, '|')) {
-				if (!files.Contains(f, StringComparer.OrdinalIgnoreCase)) files.Add(f);
-			}
+			List<string> files = Join(excludedFiles, r.ExcludedFiles);
 			sb.AppendLine("Excluded files: " + (files.Count == 0 ? "None" : string.Join(", ", files)));
 			List<string> extensions = Split(r.AllowedExtensions, ',', '|');
 			sb.AppendLine("Allowed extensions: " + (extensions.Count == 0 ? "All" : string.Join(", ", extensions)));
