@@ -67,7 +67,7 @@ namespace SelneNor.Win.TransferAutomation {
 		/// </summary>
 		public static InterfaceContainer AppInterfaceContainer;
 
-		[MTAThread]
+		[STAThread]
 		static void Main() {
 			Logger.Initialize();
 			Logger.WriteToLog(LogLevel.Trace, "Application starting", null);

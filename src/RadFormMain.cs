@@ -224,8 +224,8 @@ namespace SelneNor.Win.TransferAutomation {
                         fileMaint.ImageLayout = ImageLayout.None;
                         fileMaint.Click += new EventHandler(base.FormLaunch_Click);
                         fileMaint.Tag = p;
-                        // The measurement uses p.Name, not the displayed Title.
-                        SizeF s = graph.MeasureString(p.Name, fileMaint.Font);
+                        // The measurement uses the displayed Title.
+                        SizeF s = graph.MeasureString(p.Title, fileMaint.Font);
                         int width = 150;
                         // Each column gives 150 px minus 30 px of padding. For example, 200 px of
                         // text fails at ColSpan 1 (120 px) but fits at ColSpan 2 (270 px).

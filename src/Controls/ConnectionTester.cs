@@ -169,17 +169,17 @@ namespace SelneNor.Win.TransferAutomation.Controls
         }
 
         /// <summary>
-        /// A step counts as failed only when SetButtonProperties stored an exception in its Tag.
-        /// Write and delete results do not change this outcome.
+        /// A step counts as passed only when it shows the OK image, so a failed, aborted or
+        /// never reached step fails the test. Write and delete results do not change this outcome.
         /// </summary>
         public bool IsConnectionSuccessful()
         {
             bool Response = false;
 
-            Response = picHost.Tag == null &&
-                       picUsername.Tag == null &&
-                       picLocation.Tag == null &&
-                       picRead.Tag == null;
+            Response = picHost.Image == _OkImage &&
+                       picUsername.Image == _OkImage &&
+                       picLocation.Image == _OkImage &&
+                       picRead.Image == _OkImage;
 
             return Response;
         }

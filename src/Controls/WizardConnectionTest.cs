@@ -190,8 +190,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 return;
             }
             
-            // Reached only when no test is running and every folder side has passed.
-            if (!connectionTesterSource.IsConnectionSuccessful() || !connectionTesterDestination.IsConnectionSuccessful())
+            // Reached only when no test is running and every folder side has passed. A folder
+            // side's tester is unused, so only a remote side's tester is checked.
+            if ((_SourceType != SelneNor.Data.TransferAutomation.LocationType.Win && !connectionTesterSource.IsConnectionSuccessful())
+                || (_DestinationType != SelneNor.Data.TransferAutomation.LocationType.Win && !connectionTesterDestination.IsConnectionSuccessful()))
             {
                 //Test Failed..
                 this.radLabelNotification.Image = _ErrorImage;

@@ -43,6 +43,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
     #region Private variables
     LocationType _CurrentLocationType;
     Image _WarningImage;
+    Image _OkImage;
 
     RadButtonElement _ButtonElementSourceBrowse = new RadButtonElement("Browse");
     #endregion
@@ -61,6 +62,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
       // One resized image is shared by the three warning labels.
       _WarningImage = Visual.ResizeImage(Resources.Warning, new Size(18, 18));
+      _OkImage = Visual.ResizeImage(Resources.OK, new Size(18, 18));
 
       radLabelExistingWarning.Image = _WarningImage;
       radLabelUsernameWarning.Image = _WarningImage;
@@ -95,6 +97,11 @@ namespace SelneNor.Win.TransferAutomation.Controls
       // Stored before the null check so a new account and the duplicate check still use the right
       // type when no list is loaded.
       _CurrentLocationType = location;
+      // A new account already being typed takes the new type too.
+      if (radRadioButtonNew.CheckState == CheckState.Checked)
+      {
+        UserAccount.AcctType = Converter.GetEnum<AccountType>(_CurrentLocationType.ToString(), true);
+      }
       DataView dv = radListControlUsers.DataSource as DataView;
 
       if (dv == null)
@@ -290,12 +297,12 @@ namespace SelneNor.Win.TransferAutomation.Controls
       }
       else if (radTextBoxPasswordOne.Text == radTextBoxPasswordTwo.Text)
       {
-        radLabelPasswordMatch.Image = Visual.ResizeImage(Resources.OK, new Size(18, 18));
+        radLabelPasswordMatch.Image = _OkImage;
         radLabelPasswordMatch.Text = "";
       }
       else
       {
-        radLabelPasswordMatch.Image = Visual.ResizeImage(Resources.Warning, new Size(18, 18));
+        radLabelPasswordMatch.Image = _WarningImage;
         radLabelPasswordMatch.Text = "Passwords do not match.";
       }
     }
@@ -327,7 +334,11 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
     private void radListControlUsers_SelectedIndexChanged(Object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
     {
-      LoadSelectedExistingUser();
+      // A new account being typed is kept; only the existing option takes the selected account.
+      if (radRadioButtonExisting.CheckState == CheckState.Checked)
+      {
+        LoadSelectedExistingUser();
+      }
     }
 
     private void LoadSelectedExistingUser()
@@ -402,7 +413,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
           if (radTextBoxPasswordOne.Text == "")
           {
-            radLabelPasswordMatch.Image = Visual.ResizeImage(Resources.Warning, new Size(18, 18));
+            radLabelPasswordMatch.Image = _WarningImage;
             radLabelPasswordMatch.Text = "Password cannot be blank.";
             hasWarning = true;
           }

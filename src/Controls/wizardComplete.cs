@@ -263,14 +263,17 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 {
                     //  try and determine if user selected the same user from picklist as new
                     //  always use the same account if entity is the same
+                    TransferAccountRules accountRules = new TransferAccountRules();
                     if (srcSaved 
                         && _SourceAccount.AcctType == _DestinationAccount.AcctType 
-                        && _SourceAccount.Username.ToLower().Trim() == _DestinationAccount.Username.ToLower().Trim())
+                        && _SourceAccount.Username.ToLower().Trim() == _DestinationAccount.Username.ToLower().Trim()
+                        && _SourceAccount.UsePassword == _DestinationAccount.UsePassword
+                        && accountRules.RetrievePassword(_SourceAccount) == accountRules.RetrievePassword(_DestinationAccount))
                     {
                         // A new destination account reuses the source account that was just saved
-                        // when type and username match, ignoring case and outer spaces ("User "
-                        // matches "user"). This avoids a second record. It applies only when the
-                        // source was newly saved in this call.
+                        // when type, username and credentials match, ignoring case and outer spaces
+                        // in the name ("User " matches "user"). This avoids a second record. It
+                        // applies only when the source was newly saved in this call.
                         _DestinationAccount.UniqueId = _SourceAccount.UniqueId;
                     }
 
@@ -312,6 +315,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _WarningImage.Dispose();
             }
             base.Dispose(disposing);
         }

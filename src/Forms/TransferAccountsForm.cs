@@ -144,7 +144,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     return true;
                 }
 
-                if (_SaveTask != null && _SaveTask.Status == TaskStatus.Running)
+                if (_SaveTask != null && !_SaveTask.IsCompleted)
                 {
                     base.DisplayNotificationMessage(NotificationIcon.Notice, null, "Information", "Screen is saving data. All processes must complete before screen can close. Please wait a moment and try again.");
                     return true;
@@ -225,10 +225,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     base.CloseValidationMessage();
                     base.DisplayNotificationMessage(NotificationIcon.Waiting, null, "", "Saving data...please wait...");
 
-                    // The save runs off the UI thread. SaveCompleted runs as its continuation, and
-                    // CancelClose checks this task so the screen cannot close while the task is
-                    // still running.
-                    _SaveTask = Task.Factory.StartNew(SaveModifiedObjects).ContinueWith(SaveCompleted);
+                    // The save runs off the UI thread. SaveCompleted runs as its continuation on
+                    // the UI thread, and CancelClose checks this task so the screen cannot close
+                    // until both have finished.
+                    _SaveTask = Task.Factory.StartNew(SaveModifiedObjects).ContinueWith(SaveCompleted, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 else
                 {
@@ -365,16 +365,19 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         if (row != null && (int)row.Cells["AcctId"].Value < 0)
                             row.Cells["AcctId"].Value = account.UniqueId;
 
-                        // Modified is cleared here even if the save task faulted, so every
-                        // modified account stops showing as unsaved once this runs.
-                        account.Modified = false;
+                        // Modified stays set when the save task faulted, so the accounts are
+                        // still shown as unsaved and saved again next time.
+                        account.Modified = task.Exception != null;
 
                         if (row != null)
                             row.InvalidateRow();
                     }
 
-                base.CloseNotificationMessage();
-                base.DisplayStatusText("Save completed");
+                if (task.Exception == null)
+                {
+                    base.CloseNotificationMessage();
+                    base.DisplayStatusText("Save completed");
+                }
             }
             catch (Exception e)
             {
@@ -682,6 +685,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 {
                     base.CloseNotificationMessage();
 
+                    // Until the fetch completes no account is current, so edits and deletes do
+                    // not reach the earlier row's account.
+                    _CurrentAccount = null;
+
                     // A fetch still running for an earlier row is detached before it is aborted,
                     // so its result cannot overwrite the newly selected account.
                     if (_CurrentManager != null && _CurrentManager.IsRunning)
@@ -731,25 +738,36 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         private void AccountManager_Completed(ThreadManager manager)
         {
+            // Completed is raised off the UI thread, so the cache and display work are
+            // marshalled back to the form.
+            if (this.InvokeRequired)
+            {
+                BeginInvoke(new ManagerInstanceHandler(AccountManager_Completed), manager);
+                return;
+            }
+
             if (manager.ThreadSuccess())
             {
                 TransferAccount account = (TransferAccount)manager.GetData(0);
-                // The same account may finish loading twice. Only the first copy is cached, but
-                // the fetched instance is still the one displayed.
+                // The same account may finish loading twice. Only the first copy is cached, and
+                // that copy is the one displayed.
                 if (!_InstancedAccounts.Any(x => x.UniqueId == account.UniqueId))
                     _InstancedAccounts.Add(account);
-
-                // Completed can be raised off the UI thread, so the display work is marshalled
-                // back to the form.
-                if (this.InvokeRequired)
-                    BeginInvoke(new Action<TransferAccount>(LoadUserInformation), account);
                 else
+                    account = _InstancedAccounts.First(x => x.UniqueId == account.UniqueId);
+
+                // Only the row still selected shows the account; a row left meanwhile keeps it
+                // cached.
+                if (RowSelected(radGridViewUsers) && (int)radGridViewUsers.CurrentRow.Cells["AcctId"].Value == account.UniqueId)
                     LoadUserInformation(account);
             }
+
+            manager.Release();
         }
 
         private void AccountManager_Aborted(ThreadManager manager)
         {
+            manager.Release();
         }
 
         public void SetUserAccountFilter(AccountType accountType)
@@ -1080,7 +1098,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
         {
             try
             {
-                if (base.IsLoading || !RowSelected(radGridViewUsers))
+                if (base.IsLoading || !RowSelected(radGridViewUsers) || _CurrentAccount == null)
                     return;
 
                 // Unsaved accounts with an id of 0 or less are dropped locally without a prompt,

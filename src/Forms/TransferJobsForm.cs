@@ -747,9 +747,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     return true;
                 }
 
-                // Only the Running status blocks closing; a save task that is still waiting to
-                // start does not.
-                if (_SaveTask != null && _SaveTask.Status == TaskStatus.Running)
+                // A save blocks closing until the save and its completion have finished.
+                if (_SaveTask != null && !_SaveTask.IsCompleted)
                 {
                     DisplayNotificationMessage(NotificationIcon.Success, null, "Information", "Screen is saving data. All processes must complete before screen can close. Please wait a moment and try again.");
                     return true;
@@ -869,10 +868,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     CloseValidationMessage();
                     DisplayNotificationMessage(NotificationIcon.Busy, null, "", "Saving data...please wait...");
 
-                    // Repository saves run off the UI thread; SaveCompleted runs after the save
-                    // task ends and clears IsSaving.
-                    Task.Factory.StartNew(() => SaveModifiedObjects())
-                    .ContinueWith(x => SaveCompleted(x));
+                    // Repository saves run off the UI thread; SaveCompleted runs on the UI thread
+                    // after the save task ends and clears IsSaving.
+                    _SaveTask = Task.Factory.StartNew(() => SaveModifiedObjects())
+                    .ContinueWith(x => SaveCompleted(x), TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 else
                 {
@@ -989,9 +988,17 @@ namespace SelneNor.Win.TransferAutomation.Forms
         private void SaveCompleted(Task task)
         {
             // Clears the modified state of saved jobs, refreshes their rows, and passes each saved
-            // job to any idle run screen open for it.
+            // job to any idle run screen open for it. A failed save keeps every job modified.
             try
             {
+                if (task.Exception != null)
+                {
+                    Logger.WriteToLog(LogLevel.Error, "Error saving one or more jobs", task.Exception.Flatten());
+                    DisplayNotificationMessage(NotificationIcon.Error, null, "Error Saving Job(s)", UIHelper.FormatErrorMessage(task.Exception.Flatten()));
+                    DisplayStatusText("An error occurred while attempting to save");
+                    return;
+                }
+
                 FormSearchParams parms = new FormSearchParams();
                 parms.Id = Program.ProductId();
                 parms.Name = "TransferProcess";
@@ -1496,7 +1503,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     // selected, unmodified job because the run screen reloads the saved job.
                     _JobContextMenu.Items[0].Enabled = RowSelected(radGridViewJobs) && _CurrentJob != null && !_CurrentJob.Modified;
 
-                    if (!_CurrentJob.Modified) 
+                    if (_CurrentJob == null || !_CurrentJob.Modified) 
                     {
                         _JobContextMenu.Items[0].Text = "Run Job";                        
                     }
@@ -3559,11 +3566,11 @@ namespace SelneNor.Win.TransferAutomation.Forms
         /// <param name="args">The <see cref="Telerik.WinControls.UI.StateChangedEventArgs"/> instance containing the event data.</param>
         private void radCheckBoxLoggingEnable_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args)
         {
-            // Unlike the other handlers, this one has no IsLoading check, so loading a job also
-            // sets LoggingInfo.Enabled and marks the job modified.
+            // Loading a job sets the check box too; the panel follows it, but only a user's change
+            // marks the job modified.
             if (_CurrentJob == null) return;
             _CurrentJob.LoggingInfo.Enabled = radCheckBoxLoggingEnable.Checked;
-            _CurrentJob.Modified = true;
+            if (!IsLoading) _CurrentJob.Modified = true;
             radPanelLogging.Enabled = radCheckBoxLoggingEnable.Checked;
         }
 

@@ -332,7 +332,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         // ready the grids
                         if (_Job.SourceInfo.LocationType == LocationType.Win && _Job.CompressionInfo.Enabled)
                         {
-                            if (!(pageTransfer).Controls.Contains(radGroupBoxStatus))
+                            if (!(pageTransfer).Controls.Contains(radGridViewStatus))
                             {
                                 // Docking is reset before moving the grid and set to Fill again
                                 // after adding it to the new parent.
@@ -910,6 +910,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
         /// </summary>
         private void Source_OnFingerprintVerification_Impl(ref bool accept, string fingerprint)
         {
+            // Each verification starts unanswered, so an earlier acceptance in the run does not carry over.
+            _SourceFingerPrintUserAccepted = false;
+
             if (String.IsNullOrEmpty(_Job.SourceInfo.Fingerprint))
             {
                 Telerik.WinControls.RadMessageBox.Show("No source host fingerprint stored. Please run test on job screen and save changes.", "Warning", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Exclamation);
@@ -962,6 +965,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
         /// </summary>
         private void Destination_OnFingerprintVerification_Impl(ref bool accept, string fingerprint)
         {
+            // As on the source side, an earlier acceptance does not carry over.
+            _DestFingerPrintUserAccepted = false;
+
             if (String.IsNullOrEmpty(_Job.DestinationInfo.Fingerprint))
             {
                 Telerik.WinControls.RadMessageBox.Show("No destination host fingerprint stored. Please run test on job screen and save changes.", "Warning", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Exclamation);
@@ -1280,8 +1286,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             radPageViewStatus.SelectedPage = pageTransfer;
 
             DisplayStatusText("Processing files...");
-            // Both branches give " files", so the count reads "1 files" for one row.
-            DisplayCountText(table.Rows.Count.ToString() + (table.Rows.Count > 1 ? " files" : " files"));
+            DisplayCountText(table.Rows.Count.ToString() + (table.Rows.Count != 1 ? " files" : " file"));
         }
 
         private void OnZipListCompleted(ZipOwner[] files)
@@ -1375,7 +1380,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             radPageViewStatus.SelectedPage = pageCompression;
 
             DisplayStatusText("Compressing files...");
-            DisplayCountText(table.Rows.Count.ToString() + (table.Rows.Count > 1 ? " files" : " files"));
+            DisplayCountText(table.Rows.Count.ToString() + (table.Rows.Count != 1 ? " files" : " file"));
         }
 
         private void OnFileCleanupAction(CleanupActionInfo info)
@@ -1581,7 +1586,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     // recursion goes only one level deep.
                     var item = ((DataView)radGridViewStatus.DataSource).Table.Rows.Add(progress.Id.ToString().ToLower(), _TimeImage, "Queued", 0, "", "", progress.Id.ToString().ToLower());
                     _StatusInformation.Add(progress.Id.ToString().ToLower(), item);
-                    DisplayCountText(_StatusInformation.Count().ToString() + (_StatusInformation.Count() > 1 ? " files" : " files"));
+                    DisplayCountText(_StatusInformation.Count().ToString() + (_StatusInformation.Count() != 1 ? " files" : " file"));
 
                     OnTransferProgress_Impl(progress);
                 }
@@ -1894,12 +1899,12 @@ namespace SelneNor.Win.TransferAutomation.Forms
             if (e.CellElement is GridHeaderCellElement && e.CellElement.ColumnInfo.FieldName == "PostAction")
             {
                 // The bold header font is created again only when the row font's name or size
-                // changes.
+                // changes; every formatting pass applies it.
                 if (_PostActionHeaderFont == null || _PostActionHeaderFont.Name != e.CellElement.RowElement.Font.Name || _PostActionHeaderFont.Size != e.CellElement.RowElement.Font.Size)
                 {
                     _PostActionHeaderFont = new Font(e.CellElement.RowElement.Font, FontStyle.Bold);
-                    e.CellElement.Font = _PostActionHeaderFont;
                 }
+                e.CellElement.Font = _PostActionHeaderFont;
             }
         }
         #endregion Events
