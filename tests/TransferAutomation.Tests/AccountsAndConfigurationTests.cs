@@ -130,6 +130,50 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 		}
 
 		[Fact]
+		public void UserAccountsStaysOpenWhileSavingKeepsAFailedSaveUnsavedAndEditsOnlyTheShownAccount() {
+			TransferAccountXmlRepository repository = (TransferAccountXmlRepository)Program.AppInterfaceContainer.AccountRepository;
+			repository.Save(new TransferAccount { Username = "alice", AcctType = AccountType.FTP, UsePassword = true, Password = "pw" });
+			repository.Save(new TransferAccount { Username = "bob", AcctType = AccountType.FTP, UsePassword = true, Password = "pw" });
+			TransferAccountsForm form = Launch<TransferAccountsForm>("UserAccounts");
+			DataGridView grid = Find<DataGridView>(form).Single();
+			_Ui.WaitUntil(() => Grid(form).Rows.Count == 2, "the stored accounts are listed");
+			object fileLock = new XmlDataFile(new ConnectionInfo("Lock", _Folder), "TransferAccounts.xml", "TransferAccounts").Lock;
+			string blocker = Path.Combine(_Folder, "TransferAccounts.xml.tmp");
+			Func<MessageData> notice = () => _Ui.Invoke(() => _Main.GetMessage(MessageSlot.Notification));
+
+			// A save held up by the data file keeps the screen open; a save that fails keeps the edit.
+			_Ui.Invoke(() => Grid(form).CurrentRow = Grid(form).Rows[0]);
+			_Ui.WaitUntil(() => Named<RadTextBox>(form, "radTextBoxPasswordOne").Text == repository.GetByUniqueId(1).Password, "alice is shown");
+			SetPasswords(form, "new", "new");
+			Directory.CreateDirectory(blocker);
+			lock (fileLock) {
+				_Ui.Invoke(() => Button("MainStrip", "Save").PerformClick());
+				_Main.BeginInvoke(new Action(() => CloseScreenItem().PerformClick()));
+				_Ui.WaitUntil(() => notice() != null && notice().Text.StartsWith("Screen is saving data."), "closing is refused while saving");
+			}
+			_Ui.WaitUntil(() => notice() != null && notice().Title == "Error Saving Job(s)", "the failed save is reported");
+			Directory.Delete(blocker);
+			_Ui.Invoke(() => Button("MainStrip", "Save").PerformClick());
+			_Ui.WaitUntil(() => notice() == null, "the save has ended");
+			Assert.Equal("new", new TransferAccountRules().RetrievePassword(repository.GetByUniqueId(1)));
+
+			// A row renamed while its account is still being fetched leaves the account shown before alone.
+			lock (fileLock) {
+				_Ui.Invoke(() => {
+					Grid(form).CurrentRow = Grid(form).Rows[1];
+					Button("EditStrip", "Edit").PerformClick();
+					grid.EditingControl.Text = "robert";
+					grid.NotifyCurrentCellDirty(true);
+					PressEnter(grid);
+				});
+			}
+			_Ui.WaitUntil(() => Named<RadTextBox>(form, "radTextBoxPasswordOne").Text == repository.GetByUniqueId(2).Password, "bob is shown");
+			_Ui.Invoke(() => Button("MainStrip", "Save").PerformClick());
+			_Ui.WaitUntil(() => notice() == null, "the save has ended");
+			Assert.Equal(new[] { "alice", "bob" }, new[] { repository.GetByUniqueId(1).Username, repository.GetByUniqueId(2).Username });
+		}
+
+		[Fact]
 		public void ASettingChangedAndSavedInConfigurationIsStoredAndOutOfRangeValuesAreRefused() {
 			TransferConfiguration form = Launch<TransferConfiguration>("TransferConfiguration");
 			DataGridView grid = Find<DataGridView>(form).Single();

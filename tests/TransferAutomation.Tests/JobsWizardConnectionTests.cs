@@ -276,6 +276,8 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 				ui.WaitUntil(() => C<RadWizard>(wiz, "radWizardMain").SelectedPage.Name == "pageConnectionTest", "the connection test step is shown");
 				RunTester(ui, C<ConnectionTester>(wiz, from == "Win" ? "connectionTesterDestination" : "connectionTesterSource"), to == "SFTP");
 				Assert.Equal("Path verified successfully.", ui.Invoke(() => C<RadLabel>(wiz, from == "Win" ? "radLabelSourceWarning" : "radLabelDestinationWarning").Text));
+				WizardConnectionTest step = C<WizardConnectionTest>(wiz, "wizardConnectionTestMain");
+				Assert.True(ui.Invoke(() => step.ValidateData() && !C<Control>(step, "radPanelNotification").Visible), "the step passes with no error shown");
 				next();
 				Assert.Equal(from + " to " + to, ui.Invoke(() => C<RadTextBox>(wiz, "radTextBoxJob").Text));
 				ui.Invoke(() => Find<Button>(wiz).First(b => b.Text == "Finish").PerformClick());
@@ -341,6 +343,94 @@ namespace SelneNor.Win.TransferAutomation.Tests {
 				Assert.True(ui.Invoke(() => tester.IsRunning()), "the second test waits for the answer");
 				RunTester(ui, tester, true);
 				Assert.StartsWith("ssh-", info.Fingerprint);
+			}
+		}
+
+		[Fact]
+		public void ManageJobsLoadsAJobUnmodifiedStaysOpenWhileSavingAndKeepsAFailedSaveUnsaved() {
+			TransferJob stored = new TransferJob { TransferName = "Logged" };
+			stored.SourceInfo.Path = Folder("a");
+			stored.DestinationInfo.Path = Folder("b");
+			stored.LoggingInfo.Enabled = true;
+			new TransferJobRules().GenerateUniqueId(stored);
+			_Repos.JobRepository.Save(stored);
+			string data = Path.Combine(_Root, "data"), blocker = Path.Combine(data, "TransferJobs.xml.tmp");
+			using (UiThread ui = StartMain()) {
+				Tile(ui, "TransferJobs");
+				TransferJobsForm jobs = Open<TransferJobsForm>(ui, "TransferJobs");
+				RadGridView grid = C<RadGridView>(jobs, "radGridViewJobs");
+				ui.WaitUntil(() => C<RadTextBox>(jobs, "radTextBoxSourceLocation").Text == stored.SourceInfo.Path, "the job is shown");
+				Assert.False(ui.Invoke(() => jobs.HasModifiedJobs()), "showing a job leaves it unmodified");
+
+				// A save held up by the data file keeps the screen open; a save that fails keeps the edit.
+				Rename(ui, grid, 0, "Renamed");
+				Directory.CreateDirectory(blocker);
+				Func<MessageData> notice = () => ui.Invoke(() => ((RadFormMain)ui.Form).GetMessage(MessageSlot.Notification));
+				lock (new XmlDataFile(new ConnectionInfo("x", data), "TransferJobs.xml", "TransferJobs").Lock) {
+					Command(ui, "MainStrip", "Save");
+					ui.Form.BeginInvoke(new Action(() => jobs.CancelClose()));
+					ui.WaitUntil(() => notice() != null && notice().Text.StartsWith("Screen is saving data."), "closing is refused while saving");
+				}
+				ui.WaitUntil(() => !jobs.IsSaving, "the save has ended");
+				Assert.Equal("Error Saving Job(s)", notice().Title);
+				Assert.True(ui.Invoke(() => jobs.HasModifiedJobs()), "the failed save leaves the job modified");
+				Directory.Delete(blocker);
+				Command(ui, "MainStrip", "Save");
+				ui.WaitUntil(() => !jobs.IsSaving && _Repos.JobRepository.GetAll().Single().TransferName == "Renamed", "the job is saved");
+				Close(ui);
+			}
+		}
+
+		[Fact]
+		public void AConnectionTestThatStopsBeforeConnectingIsNotSuccessful() {
+			LocationInfo info = new LocationInfo { LocationType = LocationType.SFTP, HostName = Host, Port = SftpPort, UserId = 99, Path = "upload" };
+			using (UiThread ui = new UiThread(() => new ConnectionTest(info, TransferJobRules.CreateFileListSearchParams(new TransferJob(), "")))) {
+				ConnectionTester tester = C<ConnectionTester>(ui.Form, "connectionTesterMain");
+				ui.WaitUntil(() => !tester.IsRunning() && C<RadLabel>(tester, "radLabelInfo").Text != "Initializing...", "the test has stopped");
+				Assert.False(ui.Invoke(() => tester.IsConnectionSuccessful()));
+			}
+		}
+
+		[Fact]
+		public void WizardKeepsANewUserTypedBeforeTheHostTypeChanges() {
+			Account(AccountType.FTP);
+			Account(AccountType.SFTP);
+			using (UiThread ui = new UiThread(() => new JobWizard())) {
+				RadWizard steps = C<RadWizard>(ui.Form, "radWizardMain");
+				WizardLocation src = C<WizardLocation>(ui.Form, "wizardLocationSource");
+				WizardUser user = C<WizardUser>(ui.Form, "wizardUserSource");
+				TransferAccount typed = ui.Invoke(() => {
+					C<RadRadioButton>(src, "radRadioButtonSftp").IsChecked = true;
+					C<RadTextBox>(src, "radTextBoxHostName").Text = Host;
+					steps.SelectNextPage();
+					C<RadListControl>(user, "radListControlUsers").SelectedIndex = 0;
+					C<RadRadioButton>(user, "radRadioButtonNew").IsChecked = true;
+					C<RadTextBox>(user, "radTextBoxUsername").Text = "fresh";
+					C<RadTextBox>(user, "radTextBoxPasswordOne").Text = Password;
+					C<RadTextBox>(user, "radTextBoxPasswordTwo").Text = Password;
+					steps.SelectPreviousPage();
+					C<RadRadioButton>(src, "radRadioButtonFtp").IsChecked = true;
+					steps.SelectNextPage();
+					return user.UserAccount;
+				});
+				Assert.Equal(new object[] { 0, "fresh", AccountType.FTP, Password }, new object[] { typed.UniqueId, typed.Username, typed.AcctType, typed.Password });
+			}
+		}
+
+		[Fact]
+		public void WizardSavesANewDestinationUserWithOtherCredentialsAsItsOwnAccount() {
+			using (UiThread ui = new UiThread(() => new JobWizard())) {
+				wizardComplete done = C<wizardComplete>(ui.Form, "wizardCompleteMain");
+				TransferAccount src = new TransferAccount { Username = User, AcctType = AccountType.SFTP, UsePassword = true, Password = Password, PasswordCompare = Password };
+				TransferAccount dst = new TransferAccount { Username = User, AcctType = AccountType.SFTP, UsePassword = false, KeyInfo = "key text" };
+				ui.Invoke(() => {
+					done.DisplayJobInformation(new LocationInfo { LocationType = LocationType.SFTP, HostName = Host, Port = SftpPort, Path = "a" }, src,
+						new LocationInfo { LocationType = LocationType.SFTP, HostName = Host, Port = SftpPort, Path = "b" }, dst);
+					done.SaveWizardInfo();
+				});
+				TransferJob job = _Repos.JobRepository.GetAll().Single();
+				Assert.NotEqual(job.SourceInfo.UserId, job.DestinationInfo.UserId);
+				Assert.Equal("key text", new TransferAccountRules().RetrievePassword(_Repos.AccountRepository.GetByUniqueId(job.DestinationInfo.UserId)));
 			}
 		}
 
