@@ -49,6 +49,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
         private Task _SaveTask;
         private MessageContainer<int> _MessageContainer;
         private RadDropDownMenu _UserContextMenu;
+        private Image _OkImage = Visual.ResizeImage(Resources.OK, new Size(18, 18));
+        private Image _WarningImage = Visual.ResizeImage(Resources.Warning, new Size(18, 18));
 
         #endregion
 
@@ -961,12 +963,12 @@ namespace SelneNor.Win.TransferAutomation.Forms
             }
             else if (radTextBoxPasswordOne.Text == radTextBoxPasswordTwo.Text)
             {
-                radLabelPasswordMatch.Image = Visual.ResizeImage(Resources.OK, new Size(18, 18));
+                radLabelPasswordMatch.Image = _OkImage;
                 radLabelPasswordMatch.Text = "";
             }
             else
             {
-                radLabelPasswordMatch.Image = Visual.ResizeImage(Resources.Warning, new Size(18, 18));
+                radLabelPasswordMatch.Image = _WarningImage;
                 radLabelPasswordMatch.Text = "Passwords do not match.";
             }
         }
