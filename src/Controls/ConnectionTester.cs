@@ -174,14 +174,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
         /// </summary>
         public bool IsConnectionSuccessful()
         {
-            bool Response = false;
-
-            Response = picHost.Image == _OkImage &&
-                       picUsername.Image == _OkImage &&
-                       picLocation.Image == _OkImage &&
-                       picRead.Image == _OkImage;
-
-            return Response;
+            return picHost.Image == _OkImage &&
+                   picUsername.Image == _OkImage &&
+                   picLocation.Image == _OkImage &&
+                   picRead.Image == _OkImage;
         }
 
         /// <summary>
@@ -457,9 +453,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (this.InvokeRequired == true)
             {
-                Action<string> AbortDeleg = new Action<string>(UpdateUserName_Impl);
+                Action<string> handler = new Action<string>(UpdateUserName_Impl);
 
-                BeginInvoke(AbortDeleg, name);
+                BeginInvoke(handler, name);
             }
             else
             {
@@ -476,9 +472,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (this.InvokeRequired == true)
             {
-                ConnectionStateHandler MaxDeleg = new ConnectionStateHandler(OnConnectionStateAction_Impl);
+                ConnectionStateHandler handler = new ConnectionStateHandler(OnConnectionStateAction_Impl);
 
-                BeginInvoke(MaxDeleg, info);
+                BeginInvoke(handler, info);
             }
             else
             {
@@ -496,16 +492,16 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 switch (info.ObjectData.ConnectionState)
                 {
                     case ConnectionState.HostResolved:
-                        SetButtonProperties(picHost, _ErrorImage, info.Exception);
+                        SetStepProperties(picHost, _ErrorImage, info.Exception);
                         break;
 
                     case ConnectionState.ConnectionOpened:
-                        SetButtonProperties(picUsername, _ErrorImage, info.Exception);
+                        SetStepProperties(picUsername, _ErrorImage, info.Exception);
                         break;
 
                     case ConnectionState.DirectoryAccessed:
-                        SetButtonProperties(picLocation, _ErrorImage, info.Exception);
-                        SetButtonProperties(picRead, _ErrorImage, info.Exception);
+                        SetStepProperties(picLocation, _ErrorImage, info.Exception);
+                        SetStepProperties(picRead, _ErrorImage, info.Exception);
                         break;
                 }
 
@@ -519,34 +515,34 @@ namespace SelneNor.Win.TransferAutomation.Controls
                     break;
 
                 case ConnectionState.ResolvingHost:
-                    SetButtonProperties(picHost, _ArrowRightImage, null);
+                    SetStepProperties(picHost, _ArrowRightImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
                 case ConnectionState.HostResolved:
-                    SetButtonProperties(picHost, _OkImage, null);
+                    SetStepProperties(picHost, _OkImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
                 case ConnectionState.OpeningConnection:
-                    SetButtonProperties(picUsername, _ArrowRightImage, null);
+                    SetStepProperties(picUsername, _ArrowRightImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
                 case ConnectionState.ConnectionOpened:
-                    SetButtonProperties(picUsername, _OkImage, null);
+                    SetStepProperties(picUsername, _OkImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
                 case ConnectionState.AccessingDirectory:
-                    SetButtonProperties(picLocation, _ArrowRightImage, null);
-                    SetButtonProperties(picRead,     _ArrowRightImage, null);
+                    SetStepProperties(picLocation, _ArrowRightImage, null);
+                    SetStepProperties(picRead,     _ArrowRightImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
                 case ConnectionState.DirectoryAccessed:
-                    SetButtonProperties(picLocation, _OkImage, null);
-                    SetButtonProperties(picRead,     _OkImage, null);
+                    SetStepProperties(picLocation, _OkImage, null);
+                    SetStepProperties(picRead,     _OkImage, null);
                     this.radLabelInfo.Text = info.MessageData;
                     break;
 
@@ -563,9 +559,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (this.InvokeRequired == true)
             {
-                TransferStatusHandler MaxDeleg = new TransferStatusHandler(OnTransferProgress_Impl);
+                TransferStatusHandler handler = new TransferStatusHandler(OnTransferProgress_Impl);
 
-                BeginInvoke(MaxDeleg, progress);
+                BeginInvoke(handler, progress);
             }
             else
             {
@@ -584,14 +580,14 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 switch (progress.State)
                 {
                     case TransferState.Transfering:
-                        SetButtonProperties(picWrite, _ArrowRightImage, null);
+                        SetStepProperties(picWrite, _ArrowRightImage, null);
                         break;
                 }
             }
             else
             {
-                SetButtonProperties(picWrite, _OkImage, null);
-                SetButtonProperties(picDelete, _ArrowRightImage, null);
+                SetStepProperties(picWrite, _OkImage, null);
+                SetStepProperties(picDelete, _ArrowRightImage, null);
             }
         }
 
@@ -599,9 +595,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (this.InvokeRequired == true)
             {
-                CleanupActionHandler MaxDeleg = new CleanupActionHandler(OnCleanupActionCompleted_Impl);
+                CleanupActionHandler handler = new CleanupActionHandler(OnCleanupActionCompleted_Impl);
 
-                BeginInvoke(MaxDeleg, info);
+                BeginInvoke(handler, info);
             }
             else
             {
@@ -613,7 +609,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         {
             if (info.Exception == null)
             {
-                SetButtonProperties(picDelete, _OkImage, null);
+                SetStepProperties(picDelete, _OkImage, null);
 
                 radLabelInfo.Text = "Test successful";
             }
@@ -621,7 +617,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             {
                 // Setting the error image does not fill the info label, so the click handler is
                 // called directly to show the message.
-                SetButtonProperties(picDelete, _ErrorImage, info.Exception);
+                SetStepProperties(picDelete, _ErrorImage, info.Exception);
 
                 // unfortunately this does not get called automatically
                 pictureBoxImage_Click(picDelete, null);
@@ -633,7 +629,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         /// The tooltip is picked by comparing image references, so any other image, such as the
         /// wait image, gets an empty tooltip.
         /// </summary>
-        private void SetButtonProperties(PictureBox box, Image image, Exception exception)
+        private void SetStepProperties(PictureBox box, Image image, Exception exception)
         {
             box.Image = image;
             box.Tag   = exception;
@@ -647,30 +643,30 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 box.Cursor = Cursors.Hand;
             }
 
-            string ToolTip;
+            string toolTipText;
 
             if (image == _ErrorImage)
             {
-                ToolTip = "Error";
+                toolTipText = "Error";
             }
             else if (image == _AbortImage)
             {
-                ToolTip = "Aborted";
+                toolTipText = "Aborted";
             }
             else if (image == _OkImage)
             {
-                ToolTip = "Success";
+                toolTipText = "Success";
             }
             else if (image == _ArrowRightImage)
             {
-                ToolTip = "Verifying";
+                toolTipText = "Verifying";
             }
             else
             {
-                ToolTip = "";
+                toolTipText = "";
             }
 
-            _PicToolTip.SetToolTip(box, ToolTip);
+            _PicToolTip.SetToolTip(box, toolTipText);
         }
 
         private void UpdateAbortStatuses()
@@ -737,9 +733,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
                 if (this.InvokeRequired == true)
                 {
-                    FingerprintHandler MaxDeleg = new FingerprintHandler(OnFingerprintVerification_Impl);
+                    FingerprintHandler handler = new FingerprintHandler(OnFingerprintVerification_Impl);
 
-                    Invoke(MaxDeleg, accept, fingerprint);
+                    Invoke(handler, accept, fingerprint);
                 }
                 else
                 {

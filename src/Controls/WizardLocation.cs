@@ -70,8 +70,8 @@ namespace SelneNor.Win.TransferAutomation.Controls
             // which writes LocationType and sets the browse button visibility.
             radRadioButtonFtp.CheckState = CheckState.Checked;
 
-            _ButtonElementSourceBrowse.Click += radTextBoxLocation_ButtonClick;
-            radTextBoxLocation.InitializeTextBoxButtonLayout(_ButtonElementSourceBrowse);
+            _ButtonElementLocationBrowse.Click += radTextBoxLocation_ButtonClick;
+            radTextBoxLocation.InitializeTextBoxButtonLayout(_ButtonElementLocationBrowse);
 
             // One 18x18 image is shared by both warning labels.
             _WarningImage = TransferAutomation.Properties.Resources.Warning.ResizeImage(new Size(18, 18));
@@ -121,7 +121,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         /// Field initializers run before the constructor body, so the button exists when its Click
         /// is wired and it is placed in the text box.
         /// </summary>
-        private RadButtonElement _ButtonElementSourceBrowse = new RadButtonElement("Browse");
+        private RadButtonElement _ButtonElementLocationBrowse = new RadButtonElement("Browse");
         #endregion
 
         #region Event Handlers
@@ -272,11 +272,11 @@ namespace SelneNor.Win.TransferAutomation.Controls
             // sets it before calling here. The browse button shows only for Win.
             if (LocationInfo.LocationType == LocationType.Win)
             {
-                _ButtonElementSourceBrowse.Visibility = ElementVisibility.Visible;
+                _ButtonElementLocationBrowse.Visibility = ElementVisibility.Visible;
             }
             else
             {
-                _ButtonElementSourceBrowse.Visibility = ElementVisibility.Collapsed;
+                _ButtonElementLocationBrowse.Visibility = ElementVisibility.Collapsed;
             }
         }
 
@@ -304,7 +304,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             try
             {
                 // Declare
-                Thread _Thread;
+                Thread staThread;
 
                 // Copied into a local so the dialog thread never touches the text box. If the
                 // dialog is cancelled, this value is kept unchanged.
@@ -312,9 +312,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
 
                 // Disabled while the dialog is open; the finally block re-enables it even if the
                 // browse fails.
-                _ButtonElementSourceBrowse.Enabled = false;
+                _ButtonElementLocationBrowse.Enabled = false;
 
-                _Thread = new Thread(() =>
+                staThread = new Thread(() =>
                 {
                     // Show browse options
                     FolderBrowserDialogEx folderBrowserDialog = new FolderBrowserDialogEx();
@@ -351,9 +351,9 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 // The folder dialog runs on its own thread set to STA, the apartment state shell
                 // dialogs require. Join blocks the UI thread until the dialog closes, so
                 // selectedPath is read only after the lambda has written it.
-                _Thread.SetApartmentState(ApartmentState.STA);
-                _Thread.Start();
-                _Thread.Join();
+                staThread.SetApartmentState(ApartmentState.STA);
+                staThread.Start();
+                staThread.Join();
 
                 // Runs on both OK and cancel, so even a cancelled browse rewrites the box through
                 // GetUNCPath.
@@ -380,7 +380,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
             }
             finally
             {
-                _ButtonElementSourceBrowse.Enabled = true;
+                _ButtonElementLocationBrowse.Enabled = true;
             }
         }
 
@@ -395,7 +395,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
         public bool ValidateData()
         {
             // Declare
-            bool _Return = false;
+            bool isValid = false;
 
             // Trim whitespace
             radTextBoxHostName.Text = radTextBoxHostName.Text.Trim();
@@ -444,10 +444,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
             if (radRadioButtonFtp.CheckState == CheckState.Checked || radRadioButtonSftp.CheckState == CheckState.Checked)
             {
                 // Only one radio button is checked at a time, so only one of the two checks sets
-                // _Return. If none is checked, the method returns false.
-                _Return = radTextBoxHostName.Text.Length > 0;
+                // isValid. If none is checked, the method returns false.
+                isValid = radTextBoxHostName.Text.Length > 0;
 
-                radLabelHostWarning.Visible = !_Return;
+                radLabelHostWarning.Visible = !isValid;
 
                 if (radLabelHostWarning.Visible)
                 {
@@ -462,12 +462,12 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 {
                     // Directory.Exists is also false for paths that are malformed or not reachable
                     // from this machine.
-                    _Return = Directory.Exists(radTextBoxLocation.Text);
+                    isValid = Directory.Exists(radTextBoxLocation.Text);
 
                     // The same label carries two messages, so its text is set in each case. The
                     // designer text matches only the empty case.
                     radLabelLocationWarning.Text = "A valid path must be specified.";
-                    radLabelLocationWarning.Visible = !_Return;
+                    radLabelLocationWarning.Visible = !isValid;
 
                     if (radLabelLocationWarning.Visible)
                     {
@@ -476,10 +476,10 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 }
                 else
                 {
-                    _Return = false;
+                    isValid = false;
 
                     radLabelLocationWarning.Text = "Path location is a required field.";
-                    radLabelLocationWarning.Visible = !_Return;
+                    radLabelLocationWarning.Visible = !isValid;
 
                     if (radLabelLocationWarning.Visible)
                     {
@@ -488,7 +488,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
                 }
             }
 
-            return _Return;
+            return isValid;
         }
 
         /// <summary>

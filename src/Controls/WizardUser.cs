@@ -45,7 +45,7 @@ namespace SelneNor.Win.TransferAutomation.Controls
     Image _WarningImage;
     Image _OkImage;
 
-    RadButtonElement _ButtonElementSourceBrowse = new RadButtonElement("Browse");
+    RadButtonElement _ButtonElementKeyBrowse = new RadButtonElement("Browse");
     #endregion
 
     #region Properties
@@ -69,8 +69,8 @@ namespace SelneNor.Win.TransferAutomation.Controls
       radLabelKeyWarning.Image = _WarningImage;
 
       // Account Private Key Textbox
-      _ButtonElementSourceBrowse.Click += radTextBoxKey_ButtonClick;
-      UIHelper.InitializeTextBoxButtonLayout(radTextBoxKey, _ButtonElementSourceBrowse);
+      _ButtonElementKeyBrowse.Click += radTextBoxKey_ButtonClick;
+      UIHelper.InitializeTextBoxButtonLayout(radTextBoxKey, _ButtonElementKeyBrowse);
 
       // Starts as a blank account so handlers can write to it before any user is loaded. Selecting
       // an existing user replaces this object.
