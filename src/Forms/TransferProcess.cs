@@ -99,10 +99,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         private void InitializeContextMenus()
         {
-            radMenuItemDetails.ToggleStateChanged += toggleDetailsItem_ToggleStateChanged;
+            radMenuItemDetails.ToggleStateChanged += radMenuItemDetails_ToggleStateChanged;
         }
 
-        private void toggleDetailsItem_ToggleStateChanged(object sender, StateChangedEventArgs args)
+        private void radMenuItemDetails_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
             splitPanel4.Collapsed = args.ToggleState == Telerik.WinControls.Enumerations.ToggleState.Off;
             // From here on the automatic opening of details on failed rows stops.
@@ -332,7 +332,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         // ready the grids
                         if (_Job.SourceInfo.LocationType == LocationType.Win && _Job.CompressionInfo.Enabled)
                         {
-                            if (!(pageTransfer).Controls.Contains(radGridViewStatus))
+                            if (!pageTransfer.Controls.Contains(radGridViewStatus))
                             {
                                 // Docking is reset before moving the grid and set to Fill again
                                 // after adding it to the new parent.
@@ -631,8 +631,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     rules.Format(setting);
 
                     // The global folder exclusions join the job's own for this run only.
-                    ConfigSetting folders = config.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
-                    FileListSearchParams searchParams = TransferJobRules.CreateFileListSearchParams(_Job, setting.KeyValue, folders?.KeyValue);
+                    ConfigSetting excludedFoldersSetting = config.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
+                    FileListSearchParams searchParams = TransferJobRules.CreateFileListSearchParams(_Job, setting.KeyValue, excludedFoldersSetting?.KeyValue);
 
                     //Transfer Actions
                     TransferActions actions = new TransferActions(Converter.GetEnum<CleanupAction>(_Job.RulesInfo.JobCompletionAction.ToString(), true), _Job.RulesInfo.ArchiveLocation);
@@ -662,13 +662,13 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         }
 
                         //Validate. If issue, pause and message.
-                        StringBuilder names = new StringBuilder("");
-                        // Validation messages pile up in names. After the first message no further
+                        StringBuilder validationMessages = new StringBuilder("");
+                        // Validation messages pile up here. After the first message no further
                         // name parts are added, and the run is abandoned below.
                         foreach (var namePart in _Job.CompressionInfo.GetFileNameParts())
                         {
-                            names.Append(jobRules.ValidateFileNamePart(namePart));  // accumulate validation msgs
-                            if (names.Length == 0)
+                            validationMessages.Append(jobRules.ValidateFileNamePart(namePart));  // accumulate validation msgs
+                            if (validationMessages.Length == 0)
                             {
                                 if (namePart.PartType == SelneNor.Data.TransferAutomation.PartType.Counter)
                                 {
@@ -682,12 +682,12 @@ namespace SelneNor.Win.TransferAutomation.Forms
                             }
                         }
 
-                        if (names.Length > 0)
+                        if (validationMessages.Length > 0)
                         {
                             // Buttons go back to the idle state before returning, since they were
                             // switched to running at the top.
                             ToggleProcessButtons(true, false, false, true);
-                            DisplayNotificationMessage(NotificationIcon.Exclamation, null, "Compression File Naming", "Incorrect values exist in compression file naming. Please review job and try again." + Environment.NewLine + Environment.NewLine + names.ToString());
+                            DisplayNotificationMessage(NotificationIcon.Exclamation, null, "Compression File Naming", "Incorrect values exist in compression file naming. Please review job and try again." + Environment.NewLine + Environment.NewLine + validationMessages.ToString());
                             return;
                         }
                     }
@@ -699,7 +699,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     {
                         source = new SftpConnection(_Job.SourceInfo.HostName,
                                                     sourceAccount.Username,
-                                                    accountRules.RetrievePassword((sourceAccount)),
+                                                    accountRules.RetrievePassword(sourceAccount),
                                                     !sourceAccount.UsePassword,
                                                     _Job.SourceInfo.Port,
                                                     _Job.SourceInfo.Path,
@@ -710,7 +710,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     {
                         source = new FtpConnection(_Job.SourceInfo.HostName,
                                                     sourceAccount.Username,
-                                                    accountRules.RetrievePassword((sourceAccount)),
+                                                    accountRules.RetrievePassword(sourceAccount),
                                                     _Job.SourceInfo.Port,
                                                     _Job.SourceInfo.Path,
                                                     searchParams,
@@ -783,31 +783,31 @@ namespace SelneNor.Win.TransferAutomation.Forms
         /// Numeric keys go through Convert.ToInt32, so a non-numeric value throws. The exception
         /// reaches the catch in StartProcess and the transfer does not start.
         /// </summary>
-        private void SetTransferConfigSettings(TransferConnectionBase obj, TransferConfigurationKey key, ConfigSetting setting)
+        private void SetTransferConfigSettings(TransferConnectionBase connection, TransferConfigurationKey key, ConfigSetting setting)
         {
-            Logger.WriteToLog(LogLevel.Verbose, $"Setting [{obj.GetType().ToString()}] { obj.Location} [{key.ToString()}] to [{ setting.KeyValue}]");
+            Logger.WriteToLog(LogLevel.Verbose, $"Setting [{connection.GetType().ToString()}] { connection.Location} [{key.ToString()}] to [{ setting.KeyValue}]");
             switch (key)
             {
                 case TransferConfigurationKey.MaxTransfer:
-                    obj.MaxTransfer = Convert.ToInt32(setting.KeyValue);
+                    connection.MaxTransfer = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.MaxZips:
-                    obj.MaxZips = Convert.ToInt32(setting.KeyValue);
+                    connection.MaxZips = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.ConnectionRetries:
-                    obj.ConnectionRetries = Convert.ToInt32(setting.KeyValue);
+                    connection.ConnectionRetries = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.ConnectionRetriesWait:
-                    obj.ConnectionRetriesWait = Convert.ToInt32(setting.KeyValue);
+                    connection.ConnectionRetriesWait = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.FileRetries:
-                    obj.FileRetries = Convert.ToInt32(setting.KeyValue);
+                    connection.FileRetries = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.FileRetriesWait:
-                    obj.FileRetriesWait = Convert.ToInt32(setting.KeyValue);
+                    connection.FileRetriesWait = Convert.ToInt32(setting.KeyValue);
                     break;
                 case TransferConfigurationKey.StagingFolder:
-                    obj.StagingFolder = setting.KeyValue;
+                    connection.StagingFolder = setting.KeyValue;
                     break;
             }
         }
@@ -1289,7 +1289,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             DisplayCountText(table.Rows.Count.ToString() + (table.Rows.Count != 1 ? " files" : " file"));
         }
 
-        private void OnZipListCompleted(ZipOwner[] files)
+        private void OnZipListCompleted(ZipOwner[] packages)
         {
             DataTable compressionData = new DataTable();
             compressionData.Columns.Add("Id", typeof(string));
@@ -1305,9 +1305,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
             Color color = new Color();
             string previousZip = "";
-            bool info = false;
+            bool showZipInfo = false;
 
-            foreach (var zipOwner in files)
+            foreach (var zipOwner in packages)
             {
                 // A default Color is empty, so the first package gets AntiqueWhite and later
                 // packages alternate with White. That gives rows of one package a shared band
@@ -1333,15 +1333,15 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     // once per group.
                     if (previousZip != "" && previousZip == zipOwner.FileName)
                     {
-                        info = false;
+                        showZipInfo = false;
                     }
                     else
                     {
-                        info = true;
+                        showZipInfo = true;
                         previousZip = zipOwner.FileName;
                     }
 
-                    var item = compressionData.Rows.Add(id, _TimeImage, id, "", TransferState.Queued.ToString(), 0, Path.Combine(zipOwner.Path, zipOwner.FileName), zipOwner.FileName, "", info);
+                    var item = compressionData.Rows.Add(id, _TimeImage, id, "", TransferState.Queued.ToString(), 0, Path.Combine(zipOwner.Path, zipOwner.FileName), zipOwner.FileName, "", showZipInfo);
                     _ZipOwnerInformation[zipOwner.FileName].Add(item);
                     // Child rows are keyed by the id as reported, not lower-cased, which matches
                     // the CurrentFile lookup in OnZipFileProgress_Impl.
@@ -1387,16 +1387,16 @@ namespace SelneNor.Win.TransferAutomation.Forms
         {
             if (InvokeRequired)
             {
-                CleanupActionHandler handler = new CleanupActionHandler(OnTransferCleanupAction_Impl);
+                CleanupActionHandler handler = new CleanupActionHandler(OnFileCleanupAction_Impl);
                 BeginInvoke(handler, new object[] { info });
             }
             else
             {
-                OnTransferCleanupAction_Impl(info);
+                OnFileCleanupAction_Impl(info);
             }
         }
 
-        private void OnTransferCleanupAction_Impl(CleanupActionInfo info)
+        private void OnFileCleanupAction_Impl(CleanupActionInfo info)
         {
             DataRow item = null;
             // Cleanup results are matched by the lower-cased source path first, then by the owner,
