@@ -108,7 +108,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 base.StoreButtonState("", "EditStrip", "Edit", "Edit", false, true, false);
                 base.StoreButtonState("", "EditStrip", "Delete", "Delete", false, true, false);
                 base.StoreButtonState("", "EditStrip", "DeleteSeparator", "", true, true, false);
-                ((RadElement)RegisteredToolbars.GetStripElement("ProcStrip")).Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
+                RegisteredToolbars.GetStripElement("ProcStrip").Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
 
                 pageLocation.Item.Image = Visual.ResizeImage(Properties.Resources.Exchange, new Size(28, 28));
                 pageRules.Item.Image = Visual.ResizeImage(Properties.Resources.CheckList, new Size(28, 28));
@@ -132,8 +132,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 _ButtonElementLogBrowse.Click += radTextBoxLoggingLocation_ButtonClick;
                 UIHelper.InitializeTextBoxButtonLayout(radTextBoxLoggingLocation, _ButtonElementLogBrowse);
 
-                DataSet ds = null;
-                ds = Converter.GetEnumData<LocationType>();
+                DataSet ds = Converter.GetEnumData<LocationType>();
                 radDropDownListSourceType.ValueMember = "Value";
                 radDropDownListSourceType.DisplayMember = "Name";
                 radDropDownListSourceType.DataSource = ds.Tables[0].DefaultView;
@@ -168,7 +167,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 gvc.DisplayMember = "Name";
                 gvc.DataSource = ds.Tables[0].DefaultView;
 
-                radPageViewSettings.SelectedPage = (RadPageViewPage)pageLocation;
+                radPageViewSettings.SelectedPage = pageLocation;
                 radPanelCompression.Enabled = radCheckBoxCompressionEnable.Checked;
                 radPanelLogging.Enabled = radCheckBoxLoggingEnable.Checked;
                 ToggleSchedulingControls();
@@ -505,10 +504,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
             // The job is reloaded from the repository instead of reusing the cached edit copy, so
             // the run screen gets the saved state. Run is disabled while the job has unsaved
             // changes.
-            ThreadManager manager = null;
-
             // One worker slot; index 0 here matches GetData(0) in LoadTransferJob_Impl.
-            manager = new ThreadManager(1);
+            ThreadManager manager = new ThreadManager(1);
             manager.Completed += new ManagerInstanceHandler(LoadTransferJob_Completed);
             manager.BeginInvoke(manager, 0, new object[] { id }, LoadJob);
         }
@@ -571,24 +568,21 @@ namespace SelneNor.Win.TransferAutomation.Forms
         {
             // Opens the run screen for the loaded job, or brings forward a run screen already open
             // for that job, so no job gets two run screens.
-            FormSearchParams parms = null;
-            TransferProcess process = null;
-
             try
             {
-                parms = new FormSearchParams();
+                FormSearchParams parms = new FormSearchParams();
                 parms.Id = Program.ProductId();
                 parms.Name = "TransferProcess";
                 base.FindForms(parms);
-                process = null;
+                TransferProcess process = null;
                 TransferJob job = (TransferJob)manager.GetData(0);
 
                 // With no process screens open, a new one is created directly.
                 if (parms.Results != null && parms.Results.Length > 0)
                 {
-                    TransferProcess tmp = (TransferProcess)parms.Results.FirstOrDefault(x => ((TransferProcess)x).JobId == job.UniqueId);
+                    TransferProcess existingProcess = (TransferProcess)parms.Results.FirstOrDefault(x => ((TransferProcess)x).JobId == job.UniqueId);
 
-                    if (tmp == null)
+                    if (existingProcess == null)
                     {
                         process = new TransferProcess(job);
                     }
@@ -596,7 +590,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     {
                         // A screen for this job already exists, so process stays null and no new
                         // screen is loaded.
-                        base.ActivateWindow((FormContainer)tmp);                        
+                        base.ActivateWindow(existingProcess);                        
                     }
                 }
                 else
@@ -718,11 +712,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
             // control updates and the grid refuses edits.
             IsLoading = true;
 
-            ThreadManager manager = null;
-
             // Three parallel loads: slot 0 jobs, slot 1 accounts, slot 2 configuration.
             // PopulateCompleted_Impl reads the same indexes.
-            manager = new ThreadManager(3);
+            ThreadManager manager = new ThreadManager(3);
             manager.Completed += new ManagerInstanceHandler(Populate_Completed);
             manager.BeginInvoke(manager, 0, null, LoadJobs);
             manager.BeginInvoke(manager, 1, null, LoadUsers);
@@ -758,11 +750,11 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 {
                     // Example: 1 modified job gives "1 transfer job was modified..."; 3 give "3
                     // transfer jobs were modified...".
-                    string q1 = _InstancedJobs.Count(x => x.Modified).ToString();
-                    string q2 = q1 + " transfer job" + (Int32.Parse(q1) > 1 ? "s were " : " was ") + "modified but not yet saved. Are you sure you want to close this screen?";
+                    int modifiedCount = _InstancedJobs.Count(x => x.Modified);
+                    string message = modifiedCount.ToString() + " transfer job" + (modifiedCount > 1 ? "s were " : " was ") + "modified but not yet saved. Are you sure you want to close this screen?";
 
                     // The default button is No, so Enter keeps the screen open.
-                    if (MessageBox.Show(q2, "Prompt - " + FormProperties.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                    if (MessageBox.Show(message, "Prompt - " + FormProperties.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     {
                         return true;
                     }
@@ -1003,7 +995,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 parms.Id = Program.ProductId();
                 parms.Name = "TransferProcess";
                 base.FindForms(parms);
-                StringBuilder asr = new StringBuilder("");
+                StringBuilder runningScreenTitles = new StringBuilder("");
                 bool modifiedProcessScreen = false;
 
                 // The Modified flags are still set at this point; they are cleared job by job
@@ -1053,8 +1045,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
                                         modifiedProcessScreen = true;
 
                                         // Names are comma separated, e.g. "Job A, Job B".
-                                        if (asr.Length > 0) asr.Append(", ");
-                                        asr.Append(process.Parent.Text);
+                                        if (runningScreenTitles.Length > 0) runningScreenTitles.Append(", ");
+                                        runningScreenTitles.Append(process.Parent.Text);
                                     }
                                     else
                                     {
@@ -1071,7 +1063,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 {
                     // "screen needs" versus "screens need" follows the count of all open process
                     // screens, not the number collected.
-                    DisplayNotificationMessage(NotificationIcon.Success, null, "Saved Jobs", "<html>The following process " + (parms.Results.Length == 1 ? "screen needs" : "screens need") + " to be closed and re-opened for saved changes to take effect: <strong>" + Environment.NewLine + Environment.NewLine + asr.ToString() + "</strong></html>", new Size(560, 100));
+                    DisplayNotificationMessage(NotificationIcon.Success, null, "Saved Jobs", "<html>The following process " + (parms.Results.Length == 1 ? "screen needs" : "screens need") + " to be closed and re-opened for saved changes to take effect: <strong>" + Environment.NewLine + Environment.NewLine + runningScreenTitles.ToString() + "</strong></html>", new Size(560, 100));
                 }
                 else
                 {
@@ -1201,8 +1193,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
             try
             {
-                IEnumerable<ConfigSetting> tmp = Program.AppInterfaceContainer.ConfigurationRepository.GetAllByAppId(Program.ProductId());
-                manager.SetData(index, tmp);
+                IEnumerable<ConfigSetting> settings = Program.AppInterfaceContainer.ConfigurationRepository.GetAllByAppId(Program.ProductId());
+                manager.SetData(index, settings);
                 success = true;
             }
             catch
@@ -1290,10 +1282,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 if (manager.HasData(2))
                 {
                     TransferConfigurationRules rules = new TransferConfigurationRules();
-                    IEnumerable<ConfigSetting> tmp = (IEnumerable<ConfigSetting>)manager.GetData(2);
+                    IEnumerable<ConfigSetting> settings = (IEnumerable<ConfigSetting>)manager.GetData(2);
                     // Finds the global folder exclusions setting; when it is absent, the rules'
                     // default setting is used.
-                    ConfigSetting cs = tmp.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
+                    ConfigSetting cs = settings.FirstOrDefault(x => x.UniqueSubId == TransferConfigurationKey.GlobalFolderExclusions.ToString());
 
                     if (cs == null)
                     {
@@ -1389,10 +1381,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
                         foreach (DataRow dr in dt.Rows)
                         {
-                            TransferJob tmp = new TransferJob();
-                            tmp.UniqueId = (Guid)dr["TransferId"];
-                            tmp.TransferName = dr["TransferName"].ToString();
-                            jobs.Add(tmp);
+                            TransferJob existingJob = new TransferJob();
+                            existingJob.UniqueId = (Guid)dr["TransferId"];
+                            existingJob.TransferName = dr["TransferName"].ToString();
+                            jobs.Add(existingJob);
                         }
 
                         TransferJob job = new TransferJob();
@@ -1499,17 +1491,17 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 e.ContextMenuProvider.GetType() != typeof(Telerik.WinControls.UI.GridHeaderCellElement) &&
                 e.ContextMenuProvider.GetType() != typeof(Telerik.WinControls.UI.GridTableHeaderCellElement))
                 {
-                    // Items[0] is the Run item added first in InitializeContextMenus. It needs a
-                    // selected, unmodified job because the run screen reloads the saved job.
-                    _JobContextMenu.Items[0].Enabled = RowSelected(radGridViewJobs) && _CurrentJob != null && !_CurrentJob.Modified;
+                    // The Run item needs a selected, unmodified job because the run screen reloads
+                    // the saved job.
+                    _RunItem.Enabled = RowSelected(radGridViewJobs) && _CurrentJob != null && !_CurrentJob.Modified;
 
                     if (_CurrentJob == null || !_CurrentJob.Modified) 
                     {
-                        _JobContextMenu.Items[0].Text = "Run Job";                        
+                        _RunItem.Text = "Run Job";                        
                     }
                     else
                     {
-                        _JobContextMenu.Items[0].Text = "Run Job (Save changes first)";                        
+                        _RunItem.Text = "Run Job (Save changes first)";                        
                     }
 
                     _JobContextMenu.Items[1].Enabled = RowSelected(radGridViewJobs);
@@ -2102,11 +2094,11 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 // event adds nothing.
                 if (dt.Select("AcctId = " + account.UniqueId.ToString()).Count() == 0)
                 {
-                    DataRow row = ((DataView)radDropDownListSourceUser.DataSource).Table.NewRow();
+                    DataRow row = dt.NewRow();
                     row["AcctId"] = account.UniqueId;
                     row["Username"] = account.Username;
                     row["AcctType"] = account.AcctType.ToString();
-                    ((DataView)radDropDownListSourceUser.DataSource).Table.Rows.Add(row);
+                    dt.Rows.Add(row);
                     ((DataView)radDropDownListDestUser.DataSource).Table.ImportRow(row);
 
                     if (_LastLocationOrigin == LocationOrigin.Source &&
@@ -2172,10 +2164,10 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     {
                         // When another account is selected, its value is saved and restored after
                         // the rebind.
-                        object tmp = radDropDownListSourceUser.SelectedValue;
+                        object selectedValue = radDropDownListSourceUser.SelectedValue;
                         dt1.Rows.Remove(dr1[0]);
                         radDropDownListSourceUser.Rebind();
-                        radDropDownListSourceUser.SelectedValue = tmp;
+                        radDropDownListSourceUser.SelectedValue = selectedValue;
                     }
                 }
 
@@ -2189,11 +2181,11 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     }
                     else
                     {
-                        object tmp = radDropDownListDestUser.SelectedValue;
+                        object selectedValue = radDropDownListDestUser.SelectedValue;
                         dt2.Rows.Remove(dr2[0]);
                         radDropDownListDestUser.Rebind();
                         radDropDownListDestUser.SelectedIndex = -1;
-                        radDropDownListDestUser.SelectedValue = tmp;
+                        radDropDownListDestUser.SelectedValue = selectedValue;
                     }
                 }
             }
@@ -2864,8 +2856,8 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     case PartType.Counter:
                         if (result == "")
                         {
-                            int cv = TransferJobRules.GetCounterStartingValue(part.Value);
-                            sb.Append(TransferJobRules.FormatCounter(part.Value, cv));                                                        
+                            int startingValue = TransferJobRules.GetCounterStartingValue(part.Value);
+                            sb.Append(TransferJobRules.FormatCounter(part.Value, startingValue));                                                        
                         }
                         else
                         {
@@ -2877,8 +2869,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                         {
                             // The stamp uses the current time with the part's format. Example:
                             // format "yyyyMMdd" gives today's date as 8 digits.
-                            string s = DateTime.Now.ToString(part.Value);
-                            sb.Append(s);
+                            sb.Append(DateTime.Now.ToString(part.Value));
                         }
                         else
                         {
@@ -3145,15 +3136,15 @@ namespace SelneNor.Win.TransferAutomation.Forms
         private void ToggleSchedulingControls()
         {
             // Enables or disables every schedule input together, based on the enable check box.
-            bool tmp = radCheckBoxSchedulingEnable.Checked;
-            radDropDownListOccurs.Enabled = tmp;
-            radPanelWeekly.Enabled = tmp;
-            radPanelMonthly.Enabled = tmp;
-            radRadioButtonDailyOnce.Enabled = tmp;
-            radRadioButtonDailyEvery.Enabled = tmp;
-            radDateTimePickerDaily.Enabled = tmp;
-            radSpinEditorDailyInterval.Enabled = tmp;
-            radDropDownListDailyInterval.Enabled = tmp;
+            bool enabled = radCheckBoxSchedulingEnable.Checked;
+            radDropDownListOccurs.Enabled = enabled;
+            radPanelWeekly.Enabled = enabled;
+            radPanelMonthly.Enabled = enabled;
+            radRadioButtonDailyOnce.Enabled = enabled;
+            radRadioButtonDailyEvery.Enabled = enabled;
+            radDateTimePickerDaily.Enabled = enabled;
+            radSpinEditorDailyInterval.Enabled = enabled;
+            radDropDownListDailyInterval.Enabled = enabled;
         }
 
         /// <summary>
@@ -3768,9 +3759,9 @@ namespace SelneNor.Win.TransferAutomation.Forms
         {
             // Finds the tab under the cursor. The note about why Compression is disabled is shown
             // once per screen.
-            RadPageViewStripItem tmp = radPageViewSettings.ElementTree.GetElementAtPoint(radPageViewSettings.PointToClient(Cursor.Position)) as RadPageViewStripItem;
+            RadPageViewStripItem hoveredTab = radPageViewSettings.ElementTree.GetElementAtPoint(radPageViewSettings.PointToClient(Cursor.Position)) as RadPageViewStripItem;
 
-            if (tmp != null && tmp.Page.Name == pageCompression.Name && !tmp.Page.Enabled &&
+            if (hoveredTab != null && hoveredTab.Page.Name == pageCompression.Name && !hoveredTab.Page.Enabled &&
             !_CompressionHelpNotified)
             {
                 DisplayHelpMessage(NotificationIcon.Success, null, "Compression", "<html>Compression section is only available when location source is of type <strong>Win</strong>.</html>");
