@@ -201,44 +201,44 @@ namespace SelneNor.Win.TransferAutomation {
 		protected override void LoadAdditionalGroupsInPanaorama() {
             TileGroupElement quickStart = CreateGroupElement("Quick Start", "Quick Start");
 			int cols = 3;
-            int rows = 0;
+            int thisRow = 0;
             int thisCol = 0;
             using (Graphics graph = this.CreateGraphics()) {
                 foreach (FormProperties p in RegisteredForms.GetFormProperties("Quick Start")) {
                     if (p.ShowInListing) {
                         Image img = Visual.ResizeImage(p.Image, PanoramaImageSize);
                         // The group is grown before each tile is placed so the current row exists.
-                        quickStart.RowsCount = rows+1;
-                        RadTileElement fileMaint = new RadTileElement();
-                        fileMaint.Text = p.Title;
-                        fileMaint.Image = img;
-                        fileMaint.Name = "TileElement" + p.OwnerId.ToString() + "_" + p.Name;
-                        fileMaint.TextAlignment = ContentAlignment.TopLeft;
-                        fileMaint.Row = rows;
-                        fileMaint.Column = thisCol;
-                        fileMaint.RowSpan = 1;
-                        fileMaint.AutoSize = true;
-                        fileMaint.Padding = new Padding(15, 15, 15, 15);
-                        fileMaint.TextImageRelation = TextImageRelation.TextAboveImage;
-                        fileMaint.ImageAlignment = ContentAlignment.BottomCenter;
-                        fileMaint.ImageLayout = ImageLayout.None;
-                        fileMaint.Click += new EventHandler(base.FormLaunch_Click);
-                        fileMaint.Tag = p;
+                        quickStart.RowsCount = thisRow+1;
+                        RadTileElement tile = new RadTileElement();
+                        tile.Text = p.Title;
+                        tile.Image = img;
+                        tile.Name = "TileElement" + p.OwnerId.ToString() + "_" + p.Name;
+                        tile.TextAlignment = ContentAlignment.TopLeft;
+                        tile.Row = thisRow;
+                        tile.Column = thisCol;
+                        tile.RowSpan = 1;
+                        tile.AutoSize = true;
+                        tile.Padding = new Padding(15, 15, 15, 15);
+                        tile.TextImageRelation = TextImageRelation.TextAboveImage;
+                        tile.ImageAlignment = ContentAlignment.BottomCenter;
+                        tile.ImageLayout = ImageLayout.None;
+                        tile.Click += new EventHandler(base.FormLaunch_Click);
+                        tile.Tag = p;
                         // The measurement uses the displayed Title.
-                        SizeF s = graph.MeasureString(p.Title, fileMaint.Font);
+                        SizeF s = graph.MeasureString(p.Title, tile.Font);
                         int width = 150;
                         // Each column gives 150 px minus 30 px of padding. For example, 200 px of
                         // text fails at ColSpan 1 (120 px) but fits at ColSpan 2 (270 px).
-                        while ((int)Math.Ceiling(s.Width) > width * fileMaint.ColSpan - fileMaint.Padding.Left - fileMaint.Padding.Right) {
-                            fileMaint.ColSpan++;
+                        while ((int)Math.Ceiling(s.Width) > width * tile.ColSpan - tile.Padding.Left - tile.Padding.Right) {
+                            tile.ColSpan++;
                         }
-                        thisCol += fileMaint.ColSpan;
+                        thisCol += tile.ColSpan;
                         if (thisCol >= cols - 1) {
                             thisCol = 0;
-                            rows++;
+                            thisRow++;
                         }
-                        quickStart.Items.Add(fileMaint);
-                        base.OnTileElementCreated(fileMaint);
+                        quickStart.Items.Add(tile);
+                        base.OnTileElementCreated(tile);
                     }
                 }
             }

@@ -210,14 +210,14 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         private void LoadConnectionTestScreen()
         {
-            BuildObjects();
+            SetLocationUserIds();
             var fileListParams = new FileListSearchParams(false, null, null, null, 0);
             wizardConnectionTestMain.StartTest(wizardLocationSource.LocationInfo, wizardUserSource.UserAccount, wizardLocationDestination.LocationInfo, wizardUserDestination.UserAccount, fileListParams);
         }
 
         private void LoadCompletionScreen()
         {
-            BuildObjects();
+            SetLocationUserIds();
             wizardCompleteMain.DisplayJobInformation(wizardLocationSource.LocationInfo, wizardUserSource.UserAccount, wizardLocationDestination.LocationInfo, wizardUserDestination.UserAccount);
         }
 
@@ -226,7 +226,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
         /// It must run before the test or the summary reads them. Win locations get UserId 0
         /// because they have no user step.
         /// </summary>
-        private void BuildObjects()
+        private void SetLocationUserIds()
         {
             LocationInfo locationInfoSource = wizardLocationSource.LocationInfo;
 

@@ -16,7 +16,6 @@ using SelneNor.Common;
 using SelneNor.Common.Logging;
 using SelneNor.Common.Threading;
 using SelneNor.Data;
-using SelneNor.Data.Interfaces;
 using SelneNor.Data.TransferAutomation;
 using SelneNor.Data.TransferAutomation.Entities;
 using SelneNor.Data.TransferAutomation.Rules;
@@ -108,7 +107,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             _UserContextMenu = new RadDropDownMenu();
             RadMenuItem add_user = new RadMenuItem("Add");
             add_user.Image = Visual.ResizeImage(Resources.Add, new Size(18, 18));
-            add_user.Click += AddJob_Click;
+            add_user.Click += AddAccount_Click;
             _UserContextMenu.Items.Add(add_user);
 
             RadMenuItem delete_user = new RadMenuItem("Remove");
@@ -337,7 +336,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 // decides whether Created or Modified is raised after the save.
                 bool new_object = account.UniqueId < 1;
 
-                ((ISavingEntity<TransferAccount>)Program.AppInterfaceContainer.AccountRepository).Save(account);
+                Program.AppInterfaceContainer.AccountRepository.Save(account);
 
                 // These events are raised from the save task's thread, not the UI thread, so
                 // handlers must marshal any UI work themselves.
@@ -417,7 +416,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     using (radGridViewUsers.DeferRefresh())
                         radGridViewUsers.DataSource = ((DataSet)manager.GetData(0)).Tables[0].DefaultView;
 
-                    DisplayNoJobsText();
+                    DisplayNoUsersText();
                 }
                 else
                     base.DisplayNotificationMessage(NotificationIcon.Connection, Resources.Connection, "No Data Loaded", "Unable to retrieve data. Please refresh to try again or verify connection settings.");
@@ -629,8 +628,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 }
                 else if (e.ContextMenuProvider.GetType() != typeof(GridHeaderCellElement) && e.ContextMenuProvider.GetType() != typeof(GridTableHeaderCellElement))
                 {
-                    // Add is enabled only while a data row is selected. This follows the shown
-                    // code as written.
+                    // Add is enabled only while a data row is selected.
                     _UserContextMenu.Items[0].Enabled = RowSelected(radGridViewUsers); //Set ENABLED option for ADD
                     e.ContextMenu = _UserContextMenu;
                 }
@@ -723,7 +721,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
             try
             {
-                manager.SetData(index, ((IGettingEntity<TransferAccount, int>)Program.AppInterfaceContainer.AccountRepository).GetByUniqueId((int)args[0]));
+                manager.SetData(index, Program.AppInterfaceContainer.AccountRepository.GetByUniqueId((int)args[0]));
                 successful = true;
             }
             catch (Exception e)
@@ -882,7 +880,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             _UserAddingRow = false;
             radGridViewUsers.CurrentRow = e.Row;
 
-            DisplayNoJobsText();
+            DisplayNoUsersText();
         }
 
         #endregion
@@ -1082,7 +1080,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
 
         #region Grid Events
 
-        private void AddJob_Click(object sender, EventArgs e)
+        private void AddAccount_Click(object sender, EventArgs e)
         {
             CommandAdd();
         }
@@ -1113,7 +1111,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                 }
                 else if (RadMessageBox.Show("Are you sure you want to permanently remove the selected account?", "Prompt", MessageBoxButtons.YesNo, RadMessageIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    ((IDeletingEntity<TransferAccount, int>)Program.AppInterfaceContainer.AccountRepository).DeleteByUniqueId(_CurrentAccount.UniqueId);
+                    Program.AppInterfaceContainer.AccountRepository.DeleteByUniqueId(_CurrentAccount.UniqueId);
 
                     Logger.WriteToLog(LogLevel.Information, "Account [" + _CurrentAccount.UniqueId + "][" + _CurrentAccount.Username + "] removed");
                     _InstancedAccounts.Remove(_CurrentAccount);
@@ -1125,7 +1123,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
                     ((DataView)radGridViewUsers.DataSource).Table.AcceptChanges();
                 }
 
-                DisplayNoJobsText();
+                DisplayNoUsersText();
             }
             catch (Exception e)
             {
@@ -1135,7 +1133,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
         }
 
         #region Helper Methods
-        private void DisplayNoJobsText()
+        private void DisplayNoUsersText()
         {
             if (radGridViewUsers.Rows.Count == 0)
                 radGridViewUsers.TableElement.Text = "No users found.";

@@ -81,7 +81,7 @@ namespace SelneNor.Win.TransferAutomation.Forms
             applicationConfiguration1.CountTextChanging += OnCountTextChanging;
             applicationConfiguration1.NotificationMessageChanging += OnNotificationMessageChanging;
             applicationConfiguration1.NotificationMessageClosing += OnNotificationMessageClosing;
-            // The last two numbers are the lower and upper bounds for the value. The three "lines"
+            // The last two numbers are the lower and upper bounds for the value. The two "lines"
             // keys allow 1 to 10.
             applicationConfiguration1.AddKey(TransferConfigurationKey.SkipFirstLines.ToString(), rules.GetDefaultValue(TransferConfigurationKey.SkipFirstLines),
                                              rules.GetDefaultSetting(TransferConfigurationKey.SkipFirstLines).KeyDescription, ConfigType.PositiveInteger, 1, 10);
